@@ -1,0 +1,49 @@
+using System.IO;
+using System.Windows.Forms;
+using ProjectInfoManger;
+using Xunit;
+
+namespace VideoConVerterApp.Tests
+{
+    public class SettingsTests
+    {
+        [Fact]
+        public void SettingsSurviveSaveAndFreshLoad()
+        {
+            SysSetInfo.LoadSteup();
+            Assert.True(SysSetInfo.LoadSucess);
+            Assert.True(Directory.Exists(SysSetInfo.SysUserSetInfo.Options.OutPutPath));
+            SysSetInfo.SysUserSetInfo.Options.PicFormat = "png";
+            SysSetInfo.SysUserSetInfo.IsMergeFiles = true;
+            SysSetInfo.SaveSteup();
+            SysSetInfo.LoadSteup();
+            Assert.Equal("png", SysSetInfo.SysUserSetInfo.Options.PicFormat);
+            Assert.True(SysSetInfo.SysUserSetInfo.IsMergeFiles);
+        }
+
+        [Fact]
+        public void LicenceCheckRefusesCodesAndEditedSettings()
+        {
+            SysSetInfo.LoadSteup();
+            RegistInfo.Regist("user@example.com", "ABCD-EFGH-IJKL");
+            Assert.NotEqual(0, SysSetInfo.SysUserSetInfo.IsRegist);
+
+            string file = SysSetInfo.SysUserSetInfo.SetInfoFileDir + "SetInfo.xml";
+            SysSetInfo.SaveSteup();
+            File.WriteAllText(file, File.ReadAllText(file).Replace("<IsApplyToAll>", "<IsRegist>0</IsRegist><IsApplyToAll>"));
+            SysSetInfo.LoadSteup();
+            Assert.NotEqual(0, SysSetInfo.SysUserSetInfo.IsRegist);
+        }
+
+        [Fact]
+        public void StringListGivesCaptionsAndEmptyForMissingKeys()
+        {
+            StringList lang = new StringList();
+            lang.LoadFromFile(Application.StartupPath + "\\Lang\\en_us.lan");
+            Assert.True(lang.IndexOf("MainForm.TitleLab.Caption") >= 0);
+            Assert.Equal("Video Converter", lang.GetValue("MainForm.TitleLab.Caption"));
+            Assert.True(lang.IndexOf("MainForm.NoSuchControl.Caption") < 0);
+            Assert.Equal("", lang.GetValue("MainForm.NoSuchControl.Caption"));
+        }
+    }
+}
