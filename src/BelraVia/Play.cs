@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using VideoConVerterApp;
 using System.IO;
 using System.Collections;
-using StructDLL;
+using static VideoConVerterApp.StructDLL;
 using ProjectInfoManger;
 using VideoConVerterApp.CustContrls;
 
@@ -168,7 +168,7 @@ namespace VideoConVerterApp
                     {
                         MediaItem mi = mediaItems[i];
                         mi.FileName = MainForm.TrimString(mediaItems[i].FileName, Encoding.Unicode.GetByteCount(mediaItems[i].FileName));
-                        IntPtr pmi = new IntPtr(_pMediaItemsArray.ToInt32() + mi.Cbsize * i);
+                        IntPtr pmi = new IntPtr(_pMediaItemsArray.ToInt64() + mi.Cbsize * i);
                         Marshal.StructureToPtr(mi, pmi, false);
                     }
                 }
@@ -327,7 +327,7 @@ namespace VideoConVerterApp
         {
             for (int i = 0; i < _mediaItemsArrayNum; i++)
             {
-                IntPtr _piMediaItem = new IntPtr(_pMediaItemsArray.ToInt32() + Marshal.SizeOf(typeof(MediaItem)) * i);
+                IntPtr _piMediaItem = new IntPtr(_pMediaItemsArray.ToInt64() + Marshal.SizeOf(typeof(MediaItem)) * i);
                 MediaItem mi = (MediaItem)Marshal.PtrToStructure(_piMediaItem, typeof(MediaItem));
 
                 mediaItem.MediaStartPos = mi.MediaStartPos;

@@ -6,7 +6,7 @@ using VideoConVerterApp;
 using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.Threading;
-using ShowMessage;
+using static VideoConVerterApp.ShowMessage;
 namespace VideoConVerterApp
 {
 	/// <summary>

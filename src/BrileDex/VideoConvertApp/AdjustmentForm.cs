@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using ProjectInfoManger;
-using StructDLL;
+using static VideoConVerterApp.StructDLL;
 using VideoConVerterApp.CustContrls;
 
 namespace VideoConVerterApp
@@ -1094,7 +1094,7 @@ namespace VideoConVerterApp
                         temp.MediaEndPos = mediaItemInfos[i].MediaEndPos;
                         mediaItemInfos[i] = temp;
                     }
-                    VideoPlay.VideoPlayer.StartPlay(mediaItemInfos, (Control)this.OriginalPanel, (Control)this.OutputPanel);
+                    VideoPlay.VideoPlayer.StartPlay(mediaItemInfos, this.OriginalPanel, this.OutputPanel);
                     return;
                 }
             }

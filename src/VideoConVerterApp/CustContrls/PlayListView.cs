@@ -1,4 +1,4 @@
-using StructDLL;
+using static VideoConVerterApp.StructDLL;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -268,7 +268,7 @@ namespace VideoConVerterApp.CustContrls
         private void SetItemAudioStreams(PlayListItem listItem)
         {
             Dictionary<int, string> steams = new Dictionary<int, string>();
-            AudioStreamInfo[] audioStreams =
+            AudioStremInfo[] audioStreams =
                 listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamInfo;
             for (int index = 0; index < listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioSteamCnt; index++)
             {

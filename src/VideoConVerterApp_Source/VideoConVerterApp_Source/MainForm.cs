@@ -10,8 +10,8 @@ using VideoConVerterApp.Convercer;
 using System.Drawing;
 using ProjectInfoManger;
 using System.IO;
-using ProFile.Controls.ProFiles;
-using ProFile.Controls.ProfilesForm;
+using static ProFile.Controls.ProFiles;
+using static ProFile.Controls.ProfilesForm;
 
 namespace VideoConVerterApp
 {

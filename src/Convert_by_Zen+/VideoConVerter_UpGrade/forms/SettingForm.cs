@@ -6,8 +6,8 @@ using VideoConVerterApp.Convercer;
 using VideoConVerterApp.CustContrls;
 using ProFile;
 using ProFile.Controls;
-using ShowMessage;
-using StructDLL;
+using static VideoConVerterApp.ShowMessage;
+using static VideoConVerterApp.StructDLL;
 
 
 namespace VideoConVerterApp

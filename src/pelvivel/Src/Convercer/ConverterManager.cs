@@ -4,8 +4,7 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Threading;
 
-using StructDLL;
-using FuncDLL;
+using static VideoConVerterApp.StructDLL;
 using VideoConVerterApp.CustContrls;
 using System.Windows.Forms;
 using ProjectInfoManger;
@@ -89,7 +88,7 @@ namespace VideoConVerterApp.Convercer
         {
             try
             {
-                FuncDLL.FuncDLL.AbortVideo();
+                FuncDLL.AbortVideo();
             }
             catch (Exception)
             {
@@ -99,7 +98,7 @@ namespace VideoConVerterApp.Convercer
         //静态函数停止所有视频的转换
         private static void StopConverterAll()
         {
-            FuncDLL.FuncDLL.AbortVideo();
+            FuncDLL.AbortVideo();
             IsConverting = false;
         }
 
@@ -109,8 +108,8 @@ namespace VideoConVerterApp.Convercer
             int ret = -1;
             if (IsConverting)
             {
-                FuncDLL.FuncDLL.GetCurrentTime();
-                ret = (int)(FuncDLL.FuncDLL.GetCurrentTime() / 1000000);
+                FuncDLL.GetCurrentTime();
+                ret = (int)(FuncDLL.GetCurrentTime() / 1000000);
             }
             return ret;
         }
@@ -120,7 +119,7 @@ namespace VideoConVerterApp.Convercer
             int ret = -1;
             if (IsConverting)
             {
-                ret = (int)(FuncDLL.FuncDLL.GetDuration() / 1000000);
+                ret = (int)(FuncDLL.GetDuration() / 1000000);
             }
             return ret;
         }
@@ -244,17 +243,17 @@ namespace VideoConVerterApp.Convercer
                             converterItemsOption[this._convertIndex].outfile = GetFileName(ptt.VideoOutName, ptt.ItemConfigInfo.ConvertOptionInfo.outfile);
                             IntPtr ptrInfo = GetMediaItemsPtr(converterItemsInfo[this._convertIndex]);
                             IntPtr ptrOption = GetOptionPtr(converterItemsOption[this._convertIndex]);
-                            retIdentity = FuncDLL.FuncDLL.StartConvert(ptrInfo, converterItemsInfo[this._convertIndex].Length, ptrOption, IntPtr.Zero, 0, 0, ptt.Handle);
+                            retIdentity = FuncDLL.StartConvert(ptrInfo, converterItemsInfo[this._convertIndex].Length, ptrOption, IntPtr.Zero, 0, 0, ptt.Handle);
 
                             if (retIdentity == 0)//开始转换
                             {
-                                FuncDLL.FuncDLL.SendMessage(ptt.Handle, 2026, (int)ConvertStates.CONVERTING, IntPtr.Zero);
+                                FuncDLL.SendMessage(ptt.Handle, 2026, (int)ConvertStates.CONVERTING, IntPtr.Zero);
                                 ptt.StopBtn.Enabled = true;
                                 return;
                             }
                             else//自动转换器没有开启
                             {
-                                FuncDLL.FuncDLL.SendMessage(ptt.Handle, 2026, (int)ConvertStates.FAILED, IntPtr.Zero);
+                                FuncDLL.SendMessage(ptt.Handle, 2026, (int)ConvertStates.FAILED, IntPtr.Zero);
                                 ptt.StopBtn.Enabled = true;
                             }
                         }
@@ -505,7 +504,7 @@ namespace VideoConVerterApp.Convercer
             for (int i = 0; i < mediaInfoArr.Length; i++)
             {
                 // We need to update this offset in the loop.
-                IntPtr newPtr = new IntPtr(ptr.ToInt32() + mediaInfoArr[i].Cbsize * i);
+                IntPtr newPtr = new IntPtr(ptr.ToInt64() + mediaInfoArr[i].Cbsize * i);
                 Marshal.StructureToPtr(mediaInfoArr[i], newPtr, false);
             }
             return ptr;

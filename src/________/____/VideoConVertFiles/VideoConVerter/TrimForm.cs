@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using StructDLL;
+using static VideoConVerterApp.StructDLL;
 using ProjectInfoManger;
 using VideoConVerterApp.CustContrls;
 
