@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace VideoConVerterApp.Tests
+{
+    public class ControlsTests
+    {
+        [DllImport("libX11")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] static extern int XSendEvent(IntPtr dpy, IntPtr w, bool propagate, IntPtr mask, long[] ev);
+        [DllImport("libX11")] static extern int XFlush(IntPtr dpy);
+        static readonly IntPtr Dpy = XOpenDisplay(IntPtr.Zero);
+        static long time;
+
+        // A real left click at (x, y): X ButtonPress and ButtonRelease sent to the control's window,
+        // a second apart so that two clicks are not a double click
+        static void Click(Control c, int x, int y)
+        {
+            foreach (int type in new[] { 4, 5 })
+            {
+                long[] ev = new long[24];
+                ev[0] = type;
+                ev[4] = (long)c.Handle;
+                ev[7] = time += 1000;
+                ev[8] = x | ((long)y << 32);
+                ev[10] = (1L << 32) | (type == 5 ? 256 : 0);
+                ev[11] = 1;
+                XSendEvent(Dpy, c.Handle, false, IntPtr.Zero, ev);
+            }
+            XFlush(Dpy);
+            Pump();
+        }
+
+        static void Pump()
+        {
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static Form Show(Control c)
+        {
+            Form f = new Form();
+            f.Controls.Add(c);
+            f.Show();
+            Pump();
+            return f;
+        }
+
+        [Fact]
+        public void TwoStateButtonFlipsBeforeClickHandlersAndIgnoresClicksWhenDisabled()
+        {
+            XuImageButton btn = new XuImageButton { BtnType = true, Size = new Size(80, 30) };
+            List<bool> seen = new List<bool>();
+            btn.Click += (s, e) => seen.Add(btn.BtnState);
+            using (Show(btn))
+            {
+                Click(btn, 20, 10);
+                Click(btn, 20, 10);
+                btn.Enabled = false;
+                Click(btn, 20, 10);
+            }
+            Assert.Equal(new[] { true, false }, seen);
+            Assert.False(btn.BtnState);
+        }
+    }
+}
