@@ -61,6 +61,11 @@ namespace VideoConVerterApp
         public XuImageButton()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            MouseEnter += (s, e) => { isEnter = true; Invalidate(); };
+            MouseLeave += (s, e) => { isEnter = false; Invalidate(); };
+            MouseDown += (s, e) => { isDown = e.Button == MouseButtons.Left; Invalidate(); };
+            MouseUp += (s, e) => { isDown = false; Invalidate(); };
+            EnabledChanged += (s, e) => Invalidate();
         }
 
         protected override void OnClick(EventArgs e)
@@ -70,52 +75,13 @@ namespace VideoConVerterApp
             base.OnClick(e);
         }
 
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            isEnter = true;
-            Invalidate();
-            base.OnMouseEnter(e);
-        }
-
-        protected override void OnMouseLeave(EventArgs e)
-        {
-            isEnter = false;
-            Invalidate();
-            base.OnMouseLeave(e);
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            isDown = e.Button == MouseButtons.Left;
-            Invalidate();
-            base.OnMouseDown(e);
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            isDown = false;
-            Invalidate();
-            base.OnMouseUp(e);
-        }
-
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            Invalidate();
-            base.OnEnabledChanged(e);
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Bitmap bmp;
-            if (!Enabled)
-                bmp = btnState ? MouDisabledB : MouDisabled;
-            else if (isDown)
-                bmp = btnState ? MouMouseDownB : MouMouseDown;
-            else if (isEnter)
-                bmp = btnState ? MouMouseOnB : MouMouseOn;
-            else
-                bmp = btnState ? MouNormalB : MouNormal;
+            Bitmap bmp = !Enabled ? (btnState ? MouDisabledB : MouDisabled)
+                : isDown ? (btnState ? MouMouseDownB : MouMouseDown)
+                : isEnter ? (btnState ? MouMouseOnB : MouMouseOn)
+                : (btnState ? MouNormalB : MouNormal);
             if (bmp != null)
                 e.Graphics.DrawImage(bmp, ClientRectangle);
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using VideoConVerterApp.CustContrls;
 using Xunit;
 
 namespace VideoConVerterApp.Tests
@@ -26,8 +27,8 @@ namespace VideoConVerterApp.Tests
                 ev[0] = type;
                 ev[4] = (long)c.Handle;
                 ev[7] = time += 1000;
-                ev[8] = x | ((long)y << 32);
-                ev[10] = (1L << 32) | (type == 5 ? 256 : 0);
+                ev[8] = (uint)x | ((long)y << 32);
+                ev[10] = (1L << 32) | (type == 5 ? 256L : 0);
                 ev[11] = 1;
                 XSendEvent(Dpy, c.Handle, false, IntPtr.Zero, ev);
             }
@@ -68,6 +69,38 @@ namespace VideoConVerterApp.Tests
             }
             Assert.Equal(new[] { true, false }, seen);
             Assert.False(btn.BtnState);
+        }
+
+        [Fact]
+        public void ProgressBarClampsValueAndAClickSeeksToItsPosition()
+        {
+            PlayProgressBar bar = new PlayProgressBar { ElementOffset_X = 7, Size = new Size(100, 13), MaxValue = 860, CanChangeProgressByMouse = true };
+            int changed = 0;
+            List<int> drags = new List<int>();
+            bar.ValueChanged += (s, e) => changed++;
+            bar.DragValueChanged += (s, e) => drags.Add(e.NewValue);
+            bar.Value = 900;
+            Assert.Equal(860, bar.Value);
+            bar.Value = -5;
+            Assert.Equal(0, bar.Value);
+            Assert.Equal(2, changed);
+            using (Show(bar))
+                Click(bar, 7 + 43, 6);
+            Assert.Equal(new[] { 430 }, drags);
+            Assert.Equal(430, bar.Value);
+        }
+
+        [Fact]
+        public void PreviewListClickSelectsThatImage()
+        {
+            ImagePreviewList list = new ImagePreviewList { Size = new Size(400, 86), ElementImgSize = new Size(60, 40) };
+            for (int i = 0; i < 3; i++)
+                list.AddImage(new Bitmap(60, 40));
+            List<int> seen = new List<int>();
+            list.SelectedChanged += (s, e) => seen.Add(list.SelectedIndex);
+            using (Show(list))
+                Click(list.GetItemByIndex(2), 10, 10);
+            Assert.Equal(new[] { 2 }, seen);
         }
     }
 }

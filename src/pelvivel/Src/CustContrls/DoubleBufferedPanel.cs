@@ -1,0 +1,9 @@
+namespace VideoConVerterApp.CustContrls
+{
+    /// <summary>
+    /// 双缓冲的 Panel
+    /// </summary>
+    public class DoubleBufferedPanel : CustPanel
+    {
+    }
+}
