@@ -18,7 +18,7 @@ namespace VideoConVerterApp.Tests
 
         // A real left click at (x, y): X ButtonPress and ButtonRelease sent to the control's window,
         // a second apart so that two clicks are not a double click
-        static void Click(Control c, int x, int y)
+        internal static void Click(Control c, int x, int y)
         {
             foreach (int type in new[] { 4, 5 })
             {
@@ -35,7 +35,7 @@ namespace VideoConVerterApp.Tests
             Pump();
         }
 
-        static void Pump()
+        internal static void Pump()
         {
             for (int i = 0; i < 20; i++)
             {
