@@ -7,7 +7,8 @@ using System.Xml.Serialization;
 namespace ProjectInfoManger
 {
     /// <summary>
-    /// The user's settings: loaded at start, saved by SaveSteup
+    /// The user's settings: loaded at start, saved by SaveSteup. The folders end in the path separator
+    /// (not always '\\': pictures are loaded by GDI+, which doesn't map '\\' under Mono)
     /// </summary>
     public static class SysSetInfo
     {
@@ -17,7 +18,7 @@ namespace ProjectInfoManger
 
         public static void LoadSteup()
         {
-            string dir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\VideoConVerterApp\\";
+            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VideoConVerterApp") + Path.DirectorySeparatorChar;
             UserSetInfo info = new UserSetInfo();
             if (File.Exists(dir + "SetInfo.xml"))
             {
@@ -26,10 +27,10 @@ namespace ProjectInfoManger
                     info = (UserSetInfo)new XmlSerializer(typeof(UserSetInfo)).Deserialize(fs);
                 }
             }
-            info.AppPathDir = Application.StartupPath + "\\";
+            info.AppPathDir = Application.StartupPath + Path.DirectorySeparatorChar;
             info.SetInfoFileDir = dir;
-            info.TempFileDir = dir + "Temp\\";
-            info.FileDownloadsDir = dir + "Downloads\\";
+            info.TempFileDir = dir + "Temp" + Path.DirectorySeparatorChar;
+            info.FileDownloadsDir = dir + "Downloads" + Path.DirectorySeparatorChar;
             if (string.IsNullOrEmpty(info.Options.OutPutPath))
             {
                 info.Options.OutPutPath = dir + "Output";
