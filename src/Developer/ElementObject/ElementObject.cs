@@ -191,7 +191,7 @@ namespace VideoConVerterApp
                     {
                         if (File.Exists(PicPathStr[i]))
                         {
-                            PicArray[i] = new Bitmap(PicPathStr[i]);
+                            PicArray[i] = new Bitmap(PicPathStr[i].Replace('\\', Path.DirectorySeparatorChar));
                         }
                     }
                 }

@@ -166,7 +166,7 @@ namespace VideoConVerterApp
 
         private void LoadSkinsForProfile()
         {
-            string profilePath = String.Format("{0}\\skins\\{1}\\profile resource", Application.StartupPath, ProjectInfoManger.SysSetInfo.SysUserSetInfo.Options.SkinStr);
+            string profilePath = String.Format("{0}\\skins\\{1}\\profile resource", Application.StartupPath, ProjectInfoManger.SysSetInfo.SysUserSetInfo.Options.SkinStr).Replace('\\', Path.DirectorySeparatorChar);
             foreach (string item in Directory.GetFiles(profilePath))
             {
                 if (".png".Equals(Path.GetExtension(item).ToLower()))
