@@ -516,7 +516,7 @@ static void Command(Args *a, const MediaItem *items, int count, const ConvertOpt
                 fprintf(g, "eq=brightness=%.3f:contrast=%.3f:saturation=%.3f,", m->m_brightness / 200.0,
                         1 + m->m_Contrast / 200.0, 1 + m->m_satruation / 200.0);
             fprintf(g, "%s", m->m_EffectID == GRAY ? "hue=s=0," :
-                    m->m_EffectID == EMBOSS ? "convolution=-2 -1 0 -1 1 1 0 1 2:-2 -1 0 -1 1 1 0 1 2:-2 -1 0 -1 1 1 0 1 2:-2 -1 0 -1 1 1 0 1 2," :
+                    m->m_EffectID == EMBOSS ? "convolution=0m=-2 -1 0 -1 0 1 0 1 2:0bias=128,hue=s=0," :
                     m->m_EffectID == OLD_FILM ? "colorchannelmixer=.393:.769:.189:0:.349:.686:.168:0:.272:.534:.131,noise=alls=20:allf=t," : "");
         }
         if (video)
