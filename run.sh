@@ -11,7 +11,7 @@ if [ "$1" = test ]; then
     dotnet build -v q tests/VideoConVerterApp.Tests
     out=tests/VideoConVerterApp.Tests/bin/Debug/net48
     export XDG_CONFIG_HOME="$(mktemp -d)"
-    exec mono $out/xunit.console.exe $out/VideoConVerterApp.Tests.dll -noappdomain
+    exec mono $out/xunit.console.exe $out/VideoConVerterApp.Tests.dll -noappdomain -parallel none
 fi
 dotnet build -v q src
 exec mono src/bin/Debug/net48/VideoConVerterApp.exe

@@ -455,6 +455,11 @@ namespace VideoConVerterApp
             about.ShowDialog();
         }
 
+        private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new OptionForm(this).ShowDialog();
+        }
+
         private void toolStripMenuItem8_Click(object sender, EventArgs e)
         {
             Process.Start("iexplore.exe", ProjectInfoManger.BuyInfo.getBuyNowUrl(ProjectInfoManger.ReleaseInfo.IsRegnow));
