@@ -352,6 +352,7 @@ namespace VideoConVerterApp
                 {
                     this.TrimItemsListView.AddItem(trimInfo.ItemTimespans[i].OutName, trimInfo.ItemTimespans[i].StartTime, trimInfo.ItemTimespans[i].EndTime, trimInfo.ItemTimespans[i].IsSave);
                 }
+                TrimNumLab.Text = "Clip:" + this.TrimItemsListView.Count + " Segments(Total)";
                 mergeFilesCheck.Checked = trimInfo.IsMerge;
                 this.TrimItemsListView.MediaLength = (int)((this._items[this.ImgPreList.SelectedIndex].ItemConfigInfo.MediaItemInfo.MediaEndPos - this._items[this.ImgPreList.SelectedIndex].ItemConfigInfo.MediaItemInfo.MediaStartPos) / 1000000);
                 this.UpdateControlData(trimInfo);
