@@ -323,7 +323,7 @@ int VideoConverter_Render(const MediaItem *items, void *hParent, int w, int h, i
     free(clips);
     clips = malloc(count * sizeof *clips);
     nclips = count;
-    clockDur = clockBase = 0;
+    clockDur = clockBase = crop[2] = crop[3] = 0; /* a crop is set for the render that follows */
     for (int i = 0; i < count; i++)
         clips[i] = *Item(items, i), clockDur += Span(&clips[i]);
     clockStart = Now();
