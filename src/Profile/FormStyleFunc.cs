@@ -47,7 +47,7 @@ namespace VideoConVerterApp
         /// <param name="control"></param>
         public static void SetLabelCenterInControl( Label lab, Control control)
         {
-            lab.Left = (control.Width - lab.Width)>>1;
+            lab.Left = (control.Width - lab.PreferredWidth)>>1;
         }
 
         /// <summary>

@@ -44,6 +44,11 @@ namespace VideoConVerterApp.Tests
                     }
                 };
                 timer.Start();
+                // Mono posts the callbacks of async work (e.g. WebClient's events) to one control, made on the
+                // thread that first used WindowsFormsSynchronizationContext, perhaps a test's: make it this thread's
+                Control post = new Control();
+                post.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", Any).SetValue(null, post);
                 typeof(Program).GetMethod("Main", Any).Invoke(null, null);
             });
             _ui.SetApartmentState(ApartmentState.STA);

@@ -13,6 +13,7 @@ namespace VideoConVerterApp
         public MainForm mainForm;
 
         private TextBox InfoText;
+        private Button OkBtn;
 
         public PropertForm()
         {
@@ -30,7 +31,7 @@ namespace VideoConVerterApp
             if (info.m_bVideoStream != 0)
             {
                 sb.AppendLine("Video size: " + info.m_Width + "x" + info.m_Height);
-                sb.AppendLine("Frame rate: " + Math.Round((double)info.m_FrameRateNum / info.m_FrameRateDen, 2) + " fps");
+                sb.AppendLine("Frame rate: " + Math.Round((double)info.m_FrameRateDen / info.m_FrameRateNum, 2) + " fps");
             }
             for (int i = 0; i < info.m_AudioSteamCnt; i++)
             {
@@ -43,18 +44,31 @@ namespace VideoConVerterApp
         private void InitializeComponent()
         {
             this.InfoText = new System.Windows.Forms.TextBox();
+            this.OkBtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // InfoText
             // 
-            this.InfoText.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.InfoText.Location = new System.Drawing.Point(0, 0);
             this.InfoText.Multiline = true;
             this.InfoText.Name = "InfoText";
             this.InfoText.ReadOnly = true;
+            this.InfoText.Size = new System.Drawing.Size(420, 128);
+            this.InfoText.TabStop = false;
+            // 
+            // OkBtn
+            // 
+            this.OkBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.OkBtn.Location = new System.Drawing.Point(333, 133);
+            this.OkBtn.Name = "OkBtn";
+            this.OkBtn.Size = new System.Drawing.Size(75, 23);
+            this.OkBtn.Text = "OK";
             // 
             // PropertForm
             // 
+            this.AcceptButton = this.OkBtn;
             this.ClientSize = new System.Drawing.Size(420, 160);
+            this.Controls.Add(this.OkBtn);
             this.Controls.Add(this.InfoText);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
