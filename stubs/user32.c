@@ -43,6 +43,11 @@ int PostToWindow(void *hwnd, int msg, intptr_t wParam, intptr_t lParam)
 int SendMessage(void *hwnd, int msg, int wParam, intptr_t lParam)
 {
     PostToWindow(hwnd, msg, wParam, lParam);
+    /* A WM_LBUTTONDOWN sent on a click captures the mouse, so on Windows the window then gets
+       the button-up too; posted, it comes after the up, so the up is posted after it (else the
+       window keeps the capture and takes the next click) */
+    if (msg == 0x201)
+        PostToWindow(hwnd, 0x202, 0, lParam);
     return 0;
 }
 

@@ -543,7 +543,7 @@ namespace VideoConVerterApp.CustContrls
         {
             if (ConvertState == ConvertStates.DEFAULT)
             {
-                FuncDLL.SendMessage(Handle, WM_LBUTTONDOWN, 1, IntPtr.Zero);
+                ((PlayListView)Parent).listItem_Click(this, e); // a posted WM_LBUTTONDOWN would come after Focus() below and take the focus
                 OutNameText.Text = VideoOutName;
                 OutNameText.Visible = true;
                 OutNameText.Focus();
@@ -1219,6 +1219,10 @@ namespace VideoConVerterApp.CustContrls
                     break;
                 case ConvertStates.FAILED:
                     StopBtn.Visible = false;
+                    if (timerConverter != null)
+                    {
+                        timerConverter.Stop();
+                    }
                     {
                         PlayListView playListView = Parent as PlayListView;
                         if (playListView != null && playListView.ListItemsConvertStateFailedImage != null)
