@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ProjectInfoManger;
@@ -14,11 +15,11 @@ namespace VideoConVerterApp.Tests
             Assert.True(SysSetInfo.LoadSucess);
             Assert.True(Directory.Exists(SysSetInfo.SysUserSetInfo.Options.OutPutPath));
             SysSetInfo.SysUserSetInfo.Options.PicFormat = "png";
-            SysSetInfo.SysUserSetInfo.IsMergeFiles = true;
+            SysSetInfo.SysUserSetInfo.RecentList = new List<int> { 4, 1 };
             SysSetInfo.SaveSteup();
             SysSetInfo.LoadSteup();
             Assert.Equal("png", SysSetInfo.SysUserSetInfo.Options.PicFormat);
-            Assert.True(SysSetInfo.SysUserSetInfo.IsMergeFiles);
+            Assert.Equal(new[] { 4, 1 }, SysSetInfo.SysUserSetInfo.RecentList);
         }
 
         [Fact]
