@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -19,18 +18,6 @@ namespace VideoConVerterApp.Tests
         static readonly string Trim = TestApp.Media("trim.mp4", "testsrc=s=160x120:d=6", "sine=d=6");
         static readonly string Parts = TestApp.Media("parts.mp4", "testsrc=s=160x120:d=4", "sine=d=4");
         static readonly string Clip = TestApp.Media("settings.mp4", "testsrc=s=160x120:d=2", "sine=d=2");
-
-        // The files alone in the list, converted one by one with their own options
-        static void Add(params string[] files)
-        {
-            TestApp.Run(() =>
-            {
-                TestApp.Main.playListView.ClearItems();
-                TestApp.Field<CheckBox>(TestApp.Main, "mergeFilesCheck").Checked = false;
-                TestApp.Field<CheckBox>(TestApp.Main, "applyToAllCheck").Checked = false;
-            });
-            TestApp.Drop(files);
-        }
 
         // Opens a dialog by the main window's handler and drives it in a step of its own (a step inside the answer
         // would block the answers to the message boxes it opens); the driving's exception fails the test
@@ -77,16 +64,6 @@ namespace VideoConVerterApp.Tests
             return Path.Combine(SysSetInfo.SysUserSetInfo.Options.OutPutPath, name + ".mp4");
         }
 
-        // ffprobe's entries of a file, or of its first frame through a filter
-        static string Probe(string file, string entries, string filter = null)
-        {
-            string input = filter == null ? file : "-f lavfi -i movie=" + file + "," + filter + " -read_intervals %+#1";
-            Process p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -of csv=p=0 -show_entries " + entries + " " + input) { UseShellExecute = false, RedirectStandardOutput = true });
-            string s = p.StandardOutput.ReadToEnd().Trim();
-            p.WaitForExit();
-            return s;
-        }
-
         // Converts the list by the Convert button (trial dialog: Free Trial, end message: No); the outputs' names and seconds
         static string[] Convert()
         {
@@ -95,12 +72,11 @@ namespace VideoConVerterApp.Tests
             {
                 File.Delete(file);
             }
-            TestApp.Answer(f => TestApp.Click(f, "FreeTrail_Btn"));
-            TestApp.Run(() => TestApp.Click(TestApp.Main, "StartConverterBtn"));
+            TestApp.Convert();
             TestApp.LastMessage = null;
             TestApp.Reply("NoBtn");
             Assert.True(TestApp.WaitFor(() => TestApp.LastMessage != null, 300));
-            return Directory.GetFiles(dir).OrderBy(f => f).Select(f => Path.GetFileNameWithoutExtension(f) + " " + Math.Round(double.Parse(Probe(f, "format=duration"), CultureInfo.InvariantCulture))).ToArray();
+            return Directory.GetFiles(dir).OrderBy(f => f).Select(f => Path.GetFileNameWithoutExtension(f) + " " + Math.Round(double.Parse(TestApp.Probe(f, "format=duration"), CultureInfo.InvariantCulture))).ToArray();
         }
 
         // A marker dragged dx pixels along the bar
@@ -114,7 +90,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void TrimKeepsClipsAsSubItemsOrMergesThemAndConvertsOnlyTheirSpans()
         {
-            Add(Trim);
+            TestApp.Fresh(Trim);
             Open("TrimBtn_Click", f =>
             {
                 // clip 1: start at the playing position, end dragged half the bar back: 1-3 s
@@ -148,7 +124,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void TrimRefusesAStartAfterTheEndAndTimesOutsideTheMedia()
         {
-            Add(Trim);
+            TestApp.Fresh(Trim);
             string[] seen = new string[4];
             Open("TrimBtn_Click", f =>
             {
@@ -184,7 +160,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void SplitByTimeAndByNumberSetsTheItemsAndTheConversionWritesThePieces()
         {
-            Add(TestApp.Media("long.mp4", "testsrc=s=160x120:r=5:d=64", "sine=d=64"), Parts);
+            TestApp.Fresh(TestApp.Media("long.mp4", "testsrc=s=160x120:r=5:d=64", "sine=d=64"), Parts);
             Open("SplitBtn_Click", f =>
             {
                 ImagePreviewList pre = Field<ImagePreviewList>(f, "ImgPreList");
@@ -202,7 +178,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void SplitRefusesANonNumberMorePartsThanSecondsAndATimeOverTheLength()
         {
-            Add(Parts);
+            TestApp.Fresh(Parts);
             string[] seen = null;
             Open("SplitBtn_Click", f =>
             {
@@ -226,7 +202,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void EditStoresCropAspectPictureEffectRotationAndFlipAndTheOutputShowsThem()
         {
-            Add(TestApp.Media("bars.mp4", "testsrc=s=320x240:d=2", "sine=d=2"),
+            TestApp.Fresh(TestApp.Media("bars.mp4", "testsrc=s=320x240:d=2", "sine=d=2"),
                 TestApp.Media("halves.mp4", "color=c=red:s=160x120:d=2,drawbox=w=80:h=120:c=blue:t=fill", "sine=d=2"));
             Open("EditBtn_Click", f =>
             {
@@ -255,10 +231,10 @@ namespace VideoConVerterApp.Tests
             Assert.Equal("40 20 240 200 _4__3 100 50 -100 Gray", string.Join(" ", bars.CropX, bars.CropY, bars.CropW, bars.CropH, bars.ViewType, bars.Brightness, bars.Contrast, bars.Satruation, bars.EffectID));
             Assert.Equal("No_Effect ROTATE_ANGLE_270 0 1", string.Join(" ", halves.EffectID, halves.RotateAngle, halves.RotateFlip_X, halves.RotateFlip_Y));
             Convert();
-            Assert.Equal("240,180", Probe(Out("bars"), "stream=width,height"));
-            Assert.Equal("0", Probe(Out("bars"), "frame_tags=lavfi.signalstats.SATAVG", "crop=iw/2:ih/2:0:0,signalstats"));
+            Assert.Equal("240,180", TestApp.Probe(Out("bars"), "stream=width,height"));
+            Assert.Equal("0", TestApp.Probe(Out("bars"), "frame_tags=lavfi.signalstats.SATAVG", "crop=iw/2:ih/2:0:0,signalstats"));
             // blue on the left, turned right, is on top; flipped, red is (V over U)
-            string[] top = Probe(Out("halves"), "frame_tags=lavfi.signalstats.UAVG,lavfi.signalstats.VAVG", "crop=iw/2:ih/4:0:0,signalstats").Split(',');
+            string[] top = TestApp.Probe(Out("halves"), "frame_tags=lavfi.signalstats.UAVG,lavfi.signalstats.VAVG", "crop=iw/2:ih/4:0:0,signalstats").Split(',');
             Assert.True(double.Parse(top[1], CultureInfo.InvariantCulture) > double.Parse(top[0], CultureInfo.InvariantCulture) + 100, string.Join(",", top));
         }
 
@@ -275,7 +251,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void SettingsChangeTheItemsConvertOptionAndDefaultRestoresTheProfilesValues()
         {
-            Add(Clip);
+            TestApp.Fresh(Clip);
             string defaults = null;
             Open("OptionBtn_Click", f =>
             {
@@ -289,13 +265,13 @@ namespace VideoConVerterApp.Tests
             ConvertOption o = Item(0).ItemConfigInfo.ConvertOptionInfo;
             Assert.Equal("640 480 25/1 mpeg4 768 22050 1", string.Join(" ", o.Width, o.Height, o.frame_den + "/" + o.frame_num, o.vcodec, o.video_bitrate, o.audio_sample_rate, o.audio_channels));
             Convert();
-            Assert.Equal("mpeg4,640,480,25/1\naac,22050,1,0/0", Probe(Out("settings"), "stream=codec_name,width,height,r_frame_rate,sample_rate,channels"));
+            Assert.Equal("mpeg4,640,480,25/1\naac,22050,1,0/0", TestApp.Probe(Out("settings"), "stream=codec_name,width,height,r_frame_rate,sample_rate,channels"));
         }
 
         [Fact]
         public void ACustomSizeOutsideTheProfilesLimitsOrNotAMultipleOf4ShowsTheResolutionMessage()
         {
-            Add(Clip);
+            TestApp.Fresh(Clip);
             string[] seen = new string[5];
             Open("OptionBtn_Click", f =>
             {
@@ -321,7 +297,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void OptionsSaveTheSnapshotFolderAndFormatAndTheNextSnapshotUsesThem()
         {
-            Add(Clip);
+            TestApp.Fresh(Clip);
             OptionsInfo options = SysSetInfo.SysUserSetInfo.Options;
             string old = options.SnapShotDir, format = options.PicFormat, lists = null;
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Clip), "snaps")).FullName;

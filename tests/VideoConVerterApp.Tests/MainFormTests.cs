@@ -22,19 +22,6 @@ namespace VideoConVerterApp.Tests
         static string Song { get { return TestApp.Media("song.mp3", "sine=d=2"); } }
         static MainForm Main { get { return TestApp.Main; } }
 
-        // the list emptied, merge and apply to all off, then the files dropped on it; new items get the profile typeId
-        static List<PlayListItem> Fresh(int typeId, params string[] files)
-        {
-            TestApp.Run(() =>
-            {
-                Main.playListView.ClearItems();
-                F<NewCheckButton>(Main, "mergeFilesCheck").Checked = F<NewCheckButton>(Main, "applyToAllCheck").Checked = false;
-                SysSetInfo.SysUserSetInfo.VideTypeId = typeId;
-            });
-            TestApp.Drop(files);
-            return Items();
-        }
-
         static List<PlayListItem> Items()
         {
             return TestApp.Run(() => Main.playListView.ItemsList.ToList());
@@ -53,15 +40,7 @@ namespace VideoConVerterApp.Tests
 
         static string Probe(string file)
         {
-            Process p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries format=format_name,duration:stream=codec_name,width,height -of csv=p=0 \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            return p.StandardOutput.ReadToEnd().Replace("\n", " ").Trim();
-        }
-
-        // Convert clicked while unregistered: the registration dialog first ("Free Trial")
-        static void Convert()
-        {
-            TestApp.Answer(f => f is Regist && TestApp.Click(f, "FreeTrail_Btn"));
-            TestApp.Run(() => TestApp.Click(Main, "StartConverterBtn"));
+            return TestApp.Probe(file, "format=format_name,duration:stream=codec_name,width,height").Replace("\n", " ");
         }
 
         [Fact]
@@ -69,7 +48,7 @@ namespace VideoConVerterApp.Tests
         {
             string bad = Path.Combine(Path.GetDirectoryName(Clip), "bad.mp4");
             File.WriteAllText(bad, "not media");
-            Fresh(1);
+            TestApp.Fresh();
             TestApp.Reply("OkBtn");
             TestApp.Drop(Clip, bad, Song);
             List<PlayListItem> items = Items();
@@ -85,7 +64,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void ListItemsAreSelectedByAClickAnywhereMovedRenamedMutedAndDeleted()
         {
-            List<PlayListItem> items = Fresh(1, Clip, Song, Song);
+            List<PlayListItem> items = TestApp.Fresh(Clip, Song, Song);
             ClickOn(items[0], "FileTimeLab");
             Assert.True(TestApp.WaitFor(() => Main.playListView.SelectedItem == items[0] && !items[0].Capture));
             ClickOn(items[1], "MainImage");
@@ -119,7 +98,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void FormatPopupSetsTheProfileAppliesToAllAndCustomizeChangesItsMenus()
         {
-            List<PlayListItem> items = Fresh(1, Clip, Song);
+            List<PlayListItem> items = TestApp.Fresh(Clip, Song);
             ProfilesForm popup = ConverterManager.ConvertProFile.Profilesform;
             TestApp.Run(() => Main.playListView.SelectedItem = items[0]);
             Image icon = TestApp.Run(() => F<XuImageButton>(items[0], "ConvertTypeBtn").MouNormal);
@@ -162,7 +141,7 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void PreviewPlaysPausesSeeksLoopsCapturesTheFrameAndStops()
         {
-            Fresh(1, Clip);
+            TestApp.Fresh(Clip);
             SysSetInfo.SysUserSetInfo.Options.PicFormat = "png";
             string dir = SysSetInfo.SysUserSetInfo.Options.SnapShotDir;
             PlayProgressBar bar = F<PlayProgressBar>(Main, "play_Bar");
@@ -199,14 +178,14 @@ namespace VideoConVerterApp.Tests
         public void ConvertAllGivesEachFileInItsFormatWithTheTrialWatermarkAndMergeGivesOneFile()
         {
             string gray = TestApp.Media("gray.mp4", "color=c=gray:s=320x240:d=2", "sine=d=2");
-            List<PlayListItem> items = Fresh(1, gray, Song);
+            List<PlayListItem> items = TestApp.Fresh(gray, Song);
             string output = SysSetInfo.SysUserSetInfo.Options.OutPutPath;
             Array.ForEach(Directory.GetFiles(output), File.Delete);
             TestApp.Run(() => items[1].ConverterTypeId = 4);
             List<string> states = new List<string>();
             TestApp.Run(() => items.ForEach(i => i.ConvertStateChanged += (s, old) => states.Add(i.VideoOutName + " " + i.ConvertState)));
 
-            Convert();
+            TestApp.Convert();
             TestApp.Reply("YesBtn");
             Assert.True(TestApp.WaitFor(() => TestApp.LastMessage == "Conversion finished! Open the folder now?"));
             Assert.Equal(new[] { "gray SUCCESS", "song SUCCESS" }, states.Where(s => s.EndsWith("SUCCESS")));
@@ -230,7 +209,7 @@ namespace VideoConVerterApp.Tests
                 F<NewCheckButton>(Main, "mergeFilesCheck").Checked = true;
             });
             TestApp.LastMessage = null;
-            Convert();
+            TestApp.Convert();
             TestApp.Reply("NoBtn");
             Assert.True(TestApp.WaitFor(() => File.Exists(Path.Combine(output, "Merge Video.mp4")) && TestApp.LastMessage == "Conversion finished! Open the folder now?"));
             Assert.Contains(",4.0", Probe(Path.Combine(output, "Merge Video.mp4")));
@@ -242,7 +221,7 @@ namespace VideoConVerterApp.Tests
             string gone = Path.Combine(Path.GetDirectoryName(Clip), "gone.mp4");
             File.Copy(Clip, gone, true);
             string slow = TestApp.Media("slow.avi", "testsrc=s=640x480:d=60", "sine=d=60");
-            List<PlayListItem> items = Fresh(1, gone, slow, slow, slow);
+            List<PlayListItem> items = TestApp.Fresh(gone, slow, slow, slow);
             File.Delete(gone);
             List<string>[] states = items.Select(i => new List<string>()).ToArray();
             TestApp.Run(() =>
@@ -254,7 +233,7 @@ namespace VideoConVerterApp.Tests
                 }
             });
 
-            Convert();
+            TestApp.Convert();
             Label percent = F<Label>(items[1], "labProgress");
             Assert.True(TestApp.WaitFor(() => items[1].ConvertState == ConvertStates.CONVERTING && percent.Visible && percent.Text != "0%"));
             Assert.Equal("FAILED True 0", TestApp.Run(() => items[0].ConvertState + " " + F<PictureBox>(items[0], "ConvertStatePic").Visible + " " + F<PlayProgressBar>(items[0], "ConvertProgressBar").Value));

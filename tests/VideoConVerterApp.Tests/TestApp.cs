@@ -154,6 +154,42 @@ namespace VideoConVerterApp.Tests
         }
 
         /// <summary>
+        /// The list emptied, Merge and Apply to all off, new items of the first profile, then the files dropped on it
+        /// </summary>
+        public static System.Collections.Generic.List<VideoConVerterApp.CustContrls.PlayListItem> Fresh(params string[] files)
+        {
+            Run(() =>
+            {
+                Main.playListView.ClearItems();
+                Field<CheckBox>(Main, "mergeFilesCheck").Checked = Field<CheckBox>(Main, "applyToAllCheck").Checked = false;
+                ProjectInfoManger.SysSetInfo.SysUserSetInfo.VideTypeId = 1;
+            });
+            Drop(files);
+            return Run(() => Main.playListView.ItemsList.ToList());
+        }
+
+        /// <summary>
+        /// Convert clicked while unregistered: the registration dialog comes first, answered with "Free Trial"
+        /// </summary>
+        public static void Convert()
+        {
+            Answer(f => f is Regist && Click(f, "FreeTrail_Btn"));
+            Run(() => Click(Main, "StartConverterBtn"));
+        }
+
+        /// <summary>
+        /// ffprobe's entries (csv) of a file, or of its first frame through a filter
+        /// </summary>
+        public static string Probe(string file, string entries, string filter = null)
+        {
+            string input = filter == null ? "\"" + file + "\"" : "-f lavfi -i movie=" + file + "," + filter + " -read_intervals %+#1";
+            Process p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -of csv=p=0 -show_entries " + entries + " " + input) { UseShellExecute = false, RedirectStandardOutput = true });
+            string s = p.StandardOutput.ReadToEnd().Trim();
+            p.WaitForExit();
+            return s;
+        }
+
+        /// <summary>
         /// Files dropped on the list, as the user drops them
         /// </summary>
         public static void Drop(params string[] files)
