@@ -487,6 +487,8 @@ static void Command(Args *a, const MediaItem *items, int count, const ConvertOpt
             video = 1;
             if (o->width <= 0 || o->height <= 0)
                 W = (r ? h : w) & ~1, H = (r ? w : h) & ~1; /* the first video item's picture */
+            else
+                W = r ? o->height : o->width, H = r ? o->width : o->height; /* the option's size, before rotation */
         }
     }
     video &= !o->video_disable;

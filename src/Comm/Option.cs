@@ -488,7 +488,7 @@ namespace VideoConVerterApp
             }
 
             this.Skin_Com.SelectedIndex = this.Skin_Com.Items.IndexOf(SysSetInfo.SysUserSetInfo.Options.SkinStr);
-            int num2 = SysSetInfo.SysUserSetInfo.LangArr[0].IndexOf(SysSetInfo.SysUserSetInfo.Options.LangStr);
+            int num2 = Array.IndexOf(SysSetInfo.SysUserSetInfo.LangArr, SysSetInfo.SysUserSetInfo.Options.LangStr);
             this.Lang_Com.SelectedIndex = num2;
             this.PicPathTextBox.Text = SysSetInfo.SysUserSetInfo.Options.SnapShotDir;
             this.Format_Com.SelectedIndex = this.Format_Com.Items.IndexOf(SysSetInfo.SysUserSetInfo.Options.PicFormat.ToLower());

@@ -232,6 +232,8 @@ namespace VideoConVerterApp.Tests
             Assert.Equal("No_Effect ROTATE_ANGLE_270 0 1", string.Join(" ", halves.EffectID, halves.RotateAngle, halves.RotateFlip_X, halves.RotateFlip_Y));
             Convert();
             Assert.Equal("240,180", TestApp.Probe(Out("bars"), "stream=width,height"));
+            string[] shown = TestApp.Run(() => TestApp.Field<Label>(TestApp.Main.playListView.ItemsList[1], "ViewSizeLab").Text).Split('*');
+            Assert.Equal(shown[1] + "," + shown[0], TestApp.Probe(Out("halves"), "stream=width,height"));
             Assert.Equal("0", TestApp.Probe(Out("bars"), "frame_tags=lavfi.signalstats.SATAVG", "crop=iw/2:ih/2:0:0,signalstats"));
             // blue on the left, turned right, is on top; flipped, red is (V over U)
             string[] top = TestApp.Probe(Out("halves"), "frame_tags=lavfi.signalstats.UAVG,lavfi.signalstats.VAVG", "crop=iw/2:ih/4:0:0,signalstats").Split(',');
