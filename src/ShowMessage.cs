@@ -124,7 +124,9 @@ namespace VideoConVerterApp
                 showmsgfrm.messageboxbuttons = messageboxbutton;
                 showmsgfrm.pictype = pictype;
                 showmsgfrm.ShowDialog();
-                return showmsgfrm.DialogResult;
+                DialogResult result = showmsgfrm.DialogResult;
+                showmsgfrm.Dispose();
+                return result;
             }
         }
 

@@ -163,6 +163,7 @@ namespace VideoConVerterApp
                 {
                     _mediaItemsArrayNum = mediaItems.Length;
                     int cbsize = Marshal.SizeOf(typeof(MediaItem)) * _mediaItemsArrayNum;
+                    Marshal.FreeHGlobal(_pMediaItemsArray);
                     _pMediaItemsArray = Marshal.AllocHGlobal(cbsize);
                     for (int i = 0; i < mediaItems.Length; i++)
                     {
@@ -392,7 +393,7 @@ namespace VideoConVerterApp
                     fileName = SavePicPath + "\\00000." + SysSetInfo.SysUserSetInfo.Options.PicFormat;
                 }
 
-                fixed (char* pfileName = &fileName.ToCharArray()[0])
+                fixed (char* pfileName = fileName)
                 {
                     FuncDLL.ClipPicture(pfileName);
                 }

@@ -425,7 +425,7 @@ namespace VideoConVerterApp
 
         private void OkBtn_Click(object sender, EventArgs e)
         {
-            if (SysSetInfo.SysUserSetInfo.SinkArr[this.Skin_Com.SelectedIndex] != SysSetInfo.SysUserSetInfo.Options.SkinStr &&
+            if (SysSetInfo.SysUserSetInfo.SinkArr[this.Skin_Com.SelectedIndex] != SysSetInfo.SysUserSetInfo.Options.SkinStr ||
                 SysSetInfo.SysUserSetInfo.LangArr[this.Lang_Com.SelectedIndex] != SysSetInfo.SysUserSetInfo.Options.LangStr)
             {
                 string skin = SysSetInfo.SysUserSetInfo.SinkArr[this.Skin_Com.SelectedIndex];
@@ -444,7 +444,7 @@ namespace VideoConVerterApp
 
         private void GeneralBtn_Click(object sender, EventArgs e)
         {
-            Bitmap mouNormalB = new Bitmap(this.FormatBtn.MouNormal);
+            Bitmap mouNormalB = this.FormatBtn.MouNormal;
             this.FormatBtn.MouNormal = this.GeneralBtn.MouNormal;
             this.FormatBtn.MouMouseOn = this.GeneralBtn.MouNormal;
             this.FormatBtn.MouMouseDown = this.GeneralBtn.MouNormal;
@@ -461,7 +461,7 @@ namespace VideoConVerterApp
 
         private void FormatBtn_Click(object sender, EventArgs e)
         {
-            Bitmap mouNormalB = new Bitmap(this.GeneralBtn.MouNormal);
+            Bitmap mouNormalB = this.GeneralBtn.MouNormal;
             this.GeneralBtn.MouNormal = this.FormatBtn.MouNormal;
             this.GeneralBtn.MouMouseOn = this.FormatBtn.MouNormal;
             this.GeneralBtn.MouMouseDown = this.FormatBtn.MouNormal;

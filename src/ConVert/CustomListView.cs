@@ -58,19 +58,23 @@ namespace VideoConVerterApp.CustContrls
 			if (ColumnsHeaderBackImage != null)
 				e.Graphics.DrawImage(ColumnsHeaderBackImage, e.Bounds, new Rectangle(0, 0, ColumnsHeaderBackImage.Width, ColumnsHeaderBackImage.Height), GraphicsUnit.Pixel);
 			else
-				e.Graphics.FillRectangle(new SolidBrush(ColumnsHeaderBackColor), e.Bounds);
+				using (SolidBrush backBrush = new SolidBrush(ColumnsHeaderBackColor))
+					e.Graphics.FillRectangle(backBrush, e.Bounds);
 			try {
-				LinearGradientBrush linearBrush1 = new LinearGradientBrush(e.Bounds, Color.FromArgb(44, 105, 140), Color.FromArgb(30, 135, 174), LinearGradientMode.Vertical);
-				LinearGradientBrush linearBrush2 = new LinearGradientBrush(e.Bounds, Color.FromArgb(30, 135, 174), Color.FromArgb(44, 105, 140), LinearGradientMode.Vertical);
-				e.Graphics.DrawLine(new Pen(linearBrush1), e.Bounds.Right - 1, e.Bounds.Top, e.Bounds.Right - 1, (e.Bounds.Bottom - 1) / 2);
-				e.Graphics.DrawLine(new Pen(linearBrush2), e.Bounds.Right - 1, (e.Bounds.Bottom - 1) / 2, e.Bounds.Right - 1, e.Bounds.Bottom - 1);
+				using (LinearGradientBrush linearBrush1 = new LinearGradientBrush(e.Bounds, Color.FromArgb(44, 105, 140), Color.FromArgb(30, 135, 174), LinearGradientMode.Vertical))
+				using (LinearGradientBrush linearBrush2 = new LinearGradientBrush(e.Bounds, Color.FromArgb(30, 135, 174), Color.FromArgb(44, 105, 140), LinearGradientMode.Vertical))
+				using (Pen pen1 = new Pen(linearBrush1), pen2 = new Pen(linearBrush2)) {
+					e.Graphics.DrawLine(pen1, e.Bounds.Right - 1, e.Bounds.Top, e.Bounds.Right - 1, (e.Bounds.Bottom - 1) / 2);
+					e.Graphics.DrawLine(pen2, e.Bounds.Right - 1, (e.Bounds.Bottom - 1) / 2, e.Bounds.Right - 1, e.Bounds.Bottom - 1);
+				}
 			} catch { }
 			PrintString(e.Graphics, new SolidBrush(this.ForeColor), e.Header.Text, e.Bounds, e.Font);
 		}
 
 		protected override void OnDrawItem(DrawListViewItemEventArgs e) {
 			if (e.Item.Selected)
-				e.Graphics.FillRectangle(new SolidBrush(SelectedBackColor), e.Bounds);
+				using (SolidBrush selectedBrush = new SolidBrush(SelectedBackColor))
+					e.Graphics.FillRectangle(selectedBrush, e.Bounds);
 			Rectangle rect = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
 			PrintString(e.Graphics, new SolidBrush(this.ForeColor), e.Item.Text, rect, this.Font);
 		}
@@ -93,6 +97,7 @@ namespace VideoConVerterApp.CustContrls
 			size = g.MeasureString(strTemp, font);
 			PointF point = new PointF(4 + cell.X, (cell.Height - size.Height) / 2 + cell.Y);
 			g.DrawString(strTemp, font, drawBrush, point, StringFormat.GenericDefault);
+			drawBrush.Dispose();
 		}
 
 		protected override void OnColumnWidthChanging(ColumnWidthChangingEventArgs e) {

@@ -123,6 +123,7 @@ namespace VideoConVerterApp
             System.Drawing.Drawing2D.GraphicsPath myPath = new System.Drawing.Drawing2D.GraphicsPath();
             myPath.AddPolygon(points);
             sender.Region = new Region(myPath);
+            myPath.Dispose();
         }
 
         private static void GetFrmSize(out int FrmWidth, out int FrmHeight, out bool isRang, string CurrFrmName) // CurrFrmName当前窗体

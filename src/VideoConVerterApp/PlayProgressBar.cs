@@ -63,7 +63,7 @@ namespace VideoConVerterApp
         public int MaxValue
         {
             get { return maxValue; }
-            set { maxValue = value; Value = val; }
+            set { maxValue = value; Value = val; Invalidate(); }
         }
 
         public int Value

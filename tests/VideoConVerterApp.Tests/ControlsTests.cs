@@ -102,5 +102,23 @@ namespace VideoConVerterApp.Tests
                 Click(list.GetItemByIndex(2), 10, 10);
             Assert.Equal(new[] { 2 }, seen);
         }
+
+        [Fact]
+        public void PreviewListDeletingTheSelectedImageSelectsTheFirstAndClearUnscrollsIt()
+        {
+            ImagePreviewList list = new ImagePreviewList { Size = new Size(400, 86), ElementImgSize = new Size(60, 40), CanDelete = true };
+            for (int i = 0; i < 10; i++)
+                list.AddImage(new Bitmap(60, 40));
+            using (Show(list))
+            {
+                list.SelectedIndex = 9;
+                Assert.True(list.RollPic.Visible && list.ShowPicPanel.Left < 0);
+                TestApp.Call(list, "DeleteBtn_Click", list.DeleteBtn, EventArgs.Empty);
+                Assert.Equal(0, list.SelectedIndex);
+                Assert.Same(list.GetItemByIndex(0), list.BtPicBorderBox.Parent);
+                list.Clear();
+                Assert.Equal("False 0", list.RollPic.Visible + " " + list.ShowPicPanel.Left);
+            }
+        }
     }
 }

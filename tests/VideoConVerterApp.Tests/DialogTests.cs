@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -119,6 +120,25 @@ namespace VideoConVerterApp.Tests
             });
             Assert.Equal(new[] { "trim 6" }, Visible());
             Assert.Equal(new[] { "trim 6" }, Convert());
+        }
+
+        [Fact]
+        public void DeletingASegmentMovedAboveItsHiddenSourceSelectsTheSegmentBefore()
+        {
+            TestApp.Fresh(Clip, Trim);
+            Open("TrimBtn_Click", f =>
+            {
+                TestApp.Click(f, "AddClipBtn");
+                Field<CheckBox>(f, "mergeFilesCheck").Checked = false;
+                TestApp.Click(f, "OkBtn");
+            });
+            // settings, trim (hidden), its two segments; the segments moved up above trim, the second deleted
+            PlayListItem[] items = TestApp.Run(() => TestApp.Main.playListView.ItemsList.ToArray());
+            TestApp.Run(() => TestApp.Click(items[2], "MoveUpBtn"));
+            TestApp.Run(() => TestApp.Click(items[3], "MoveUpBtn"));
+            TestApp.Run(() => TestApp.Click(items[3], "DeleteBtn"), 10);
+            Assert.Equal(new[] { "settings 2", "trim_segment01 6" }, Visible());
+            Assert.Same(items[2], TestApp.Run(() => TestApp.Main.playListView.SelectedItem));
         }
 
         [Fact]
@@ -294,6 +314,53 @@ namespace VideoConVerterApp.Tests
             Assert.Equal(new[] { message, message, message, message, null }, seen);
             ConvertOption o = Item(0).ItemConfigInfo.ConvertOptionInfo;
             Assert.Equal("352x288", o.Width + "x" + o.Height);
+        }
+
+        [Fact]
+        public void OptionsApplyAChangedSkinAloneToTheMainWindowAndItsCaptionsToTheNextDialog()
+        {
+            // a second skin: the default one with a red main window picture and each ShowCaption before the other settings
+            string skins = Path.Combine(Application.StartupPath, "skins"), t = Directory.CreateDirectory(Path.Combine(skins, "t")).FullName;
+            foreach (string file in Directory.GetFiles(Path.Combine(skins, "default")))
+            {
+                string copy = Path.Combine(t, Path.GetFileName(file));
+                File.Copy(file, copy, true);
+                if (copy.EndsWith(".xml"))
+                {
+                    File.WriteAllText(copy, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(copy), "(<C Name=\"[^\"]*\">)(.*?)(<P Name=\"ShowCaption\">True</P>)", "$1$3$2"));
+                }
+            }
+            using (Bitmap red = new Bitmap(Image.FromFile(Path.Combine(t, "MainForm.png"))))
+            {
+                using (Graphics g = Graphics.FromImage(red))
+                    g.Clear(Color.Red);
+                red.Save(Path.Combine(t, "MainForm.png"));
+            }
+            PictureBox main = TestApp.Run(() => TestApp.Field<PictureBox>(TestApp.Main, "MainImage"));
+            UserSetInfo info = SysSetInfo.SysUserSetInfo;
+            string[] old = info.SinkArr;
+            info.SinkArr = info.SkinArrCaption = new[] { "default", "t" };
+            try
+            {
+                string[] seen = new[] { "t", "default" }.Select(skin =>
+                {
+                    string caption = null;
+                    Open("optionsToolStripMenuItem_Click", f =>
+                    {
+                        caption = skin + " " + Field<XuImageButton>(f, "OkBtn").ShowCaption;
+                        Field<ComboBox>(f, "Skin_Com").SelectedItem = skin;
+                        TestApp.Click(f, "OkBtn");
+                    });
+                    return caption + " " + TestApp.Run(() => ((Bitmap)main.Image).GetPixel(400, 200).ToArgb() == Color.Red.ToArgb());
+                }).ToArray();
+                Assert.Equal(new[] { "t True True", "default True False" }, seen);
+            }
+            finally
+            {
+                info.SinkArr = info.SkinArrCaption = old;
+                info.Options.SkinStr = "default";
+                Directory.Delete(t, true);
+            }
         }
 
         [Fact]

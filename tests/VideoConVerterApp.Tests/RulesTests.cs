@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using VideoConVerterApp.Convercer;
 using VideoConVerterApp.CustContrls;
@@ -69,6 +70,25 @@ namespace VideoConVerterApp.Tests
                 return string.Join(" ", o.outfile, o.format, o.video_disable, o.Width + "x" + o.Height, o.frame_den + "/" + o.frame_num, o.vcodec, o.video_bitrate,
                     o.acodec, o.audio_bitrate, o.audio_sample_rate, o.audio_channels, o.audio_sample_bits);
             }));
+        }
+
+        [Fact]
+        public void ACustomDefaultSizeIsTheCroppedPicturesSize()
+        {
+            Item(1);
+            List<ProFile.TagConfigItem> settings = ConverterManager.ConvertProFile.PorFileSubRList.Find(p => p.Id == 1).CusConfigList;
+            int s = settings.FindIndex(c => c.name == "s");
+            ProFile.TagConfigItem size = settings[s];
+            settings[s] = new ProFile.TagConfigItem { name = "s", defaultValue = size.ListItems.FindIndex(i => i.StrValue == "Custom").ToString(), ListItems = size.ListItems };
+            try
+            {
+                StructDLL.ConvertOption o = Item(1, View.Original, 640, 360).ItemConfigInfo.ConvertOptionInfo;
+                Assert.Equal("640x360", o.Width + "x" + o.Height);
+            }
+            finally
+            {
+                settings[s] = size;
+            }
         }
 
         [Fact]

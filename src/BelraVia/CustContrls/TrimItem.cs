@@ -202,7 +202,7 @@ namespace VideoConVerterApp
             set
             {
                 _selected = value;
-                this.BackColor = value ? SelectedColor : this.Parent.BackColor;
+                this.BackColor = value ? SelectedColor : (this.Parent == null ? this.BackColor : this.Parent.BackColor);
             }
         }
 
@@ -296,9 +296,9 @@ namespace VideoConVerterApp
         private void SetControlWidth()
         {
             ShowNameLab.AutoSize = true;
-            ShowNameLab.AutoSize = true;
-            ShowNameLab.AutoSize = true;
-            ShowNameLab.AutoSize = true;
+            ShowStartTimeLab.AutoSize = true;
+            ShowEndTimeLab.AutoSize = true;
+            ShowTimeLengthLab.AutoSize = true;
             if (ShowNameLab.Width > _nameWidth)
             {
                 ShowNameLab.Width = _nameWidth;

@@ -86,6 +86,7 @@ namespace VideoConVerterApp
         public void Clear()
         {
             _selectedItem = null;
+            _items.ForEach(item => item.Dispose());
             _items.Clear();
             Controls.Clear();
         }

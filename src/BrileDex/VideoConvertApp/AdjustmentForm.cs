@@ -927,6 +927,10 @@ namespace VideoConVerterApp
                     _items.Add(item);
                 }
             }
+            if (_items.Count == 0)
+            {
+                return DialogResult.Cancel;
+            }
 
             _itemOptions = new List<MediaItem>();
             for (int i = 0; i < _items.Count; i++)
@@ -1043,6 +1047,7 @@ namespace VideoConVerterApp
             {
                 erornum++;
             }
+            g.Dispose();
             this.TitleLab.Text = this.TitleLab.Text.Substring(0, this.TitleLab.Text.Length - erornum) + (erornum > 0 ? ".." : "");
         }
 

@@ -187,7 +187,7 @@ namespace VideoConVerterApp.CustContrls
                     {
                         var mediaItem = ItemConfigInfo.MediaItemInfo;
                         convertOption.Width = mediaItem.CropW;
-                        convertOption.Height = ItemConfigInfo.MediaItemInfo.CropW;
+                        convertOption.Height = ItemConfigInfo.MediaItemInfo.CropH;
                     }
                     else if (strSize == "Smart-Fit")
                     {
@@ -364,6 +364,7 @@ namespace VideoConVerterApp.CustContrls
             {
                 if (value != _converterTypeId)
                 {
+                    int oldTypeId = _converterTypeId;
                     _converterTypeId = value;
                     try
                     {
@@ -371,6 +372,7 @@ namespace VideoConVerterApp.CustContrls
                     }
                     catch
                     {
+                        _converterTypeId = oldTypeId;
                     }
                 }
             }
@@ -557,6 +559,10 @@ namespace VideoConVerterApp.CustContrls
 
         private void SetHook()
         {
+            if (_hMouseHook > 0)
+            {
+                FuncDLL.UnhookWindowsHookEx(_hMouseHook);
+            }
             _mouseHookProcedure = new FuncDLL.HookProc(MouseHookProc);
             _hMouseHook = FuncDLL.SetWindowsHookEx(WH_MOUSE_LL, _mouseHookProcedure, IntPtr.Zero, 0);
             if (_hMouseHook <= 0)//检测是否成功
@@ -942,6 +948,9 @@ namespace VideoConVerterApp.CustContrls
 
             ConvertTypeBtn.MouMouseOn = mouseOnImage;
             ConvertTypeBtn.MouMouseDown = mouseDownImage;
+            normalGraphics.Dispose();
+            mouseOnGraphics.Dispose();
+            mouseDownGraphics.Dispose();
         }
 
         public void LoadControlRectangle()
@@ -1131,6 +1140,10 @@ namespace VideoConVerterApp.CustContrls
 
             centerGraphics.Dispose();
             centerImage.Dispose();
+            bitBrush.Dispose();
+
+            operationBackGraphics.Dispose();
+            operationBack.Dispose();
 
             g.Dispose();
             return retBitmap;

@@ -133,8 +133,14 @@ namespace VideoConVerterApp
         {
             ElementObject SSM = new ElementObject(skinName, langName);
             SSM.targetForm = frm;
-            if (!SSM.ChangeFrm()) return false;
-            SSM.ClearBmp();
+            try
+            {
+                if (!SSM.ChangeFrm()) return false;
+            }
+            finally
+            {
+                SSM.ClearBmp();
+            }
             return true;
         }
 
@@ -422,10 +428,10 @@ namespace VideoConVerterApp
         private void GetElementInfo(XmlNode SelNodeX)
         {
             InitElFont();
-            ClearData();
+            ClearData(true);
+            ElementShowCaption = false;
             foreach (XmlNode items in SelNodeX.ChildNodes)
             {
-                ElementShowCaption = false;
                 string iName = items.Attributes["Name"].Value;
                 switch (iName)
                 {
@@ -450,7 +456,7 @@ namespace VideoConVerterApp
                     case "PicBarPosTop": EImageR.Top = Convert.ToInt32(items.InnerText); break;
                     case "PicBarPosWidth": EImageR.Width = Convert.ToInt32(items.InnerText); break;
                     case "PicBarPosHeight": EImageR.Height = Convert.ToInt32(items.InnerText); break;
-                    case "FontSize": ElementFont.EFontSize = Convert.ToInt32(items.InnerText); break;
+                    case "FontSize": ElementFont.EFontSize = Convert.ToSingle(items.InnerText, System.Globalization.CultureInfo.InvariantCulture); break;
                     case "FontName": ElementFont.EFontName = items.InnerText; break;
                     case "FontStyleBold": if (Convert.ToBoolean(items.InnerText)) { ElementFont.EFontStyle = ElementFont.EFontStyle | FontStyle.Bold; } break;
                     case "FontStyleItalic": if (Convert.ToBoolean(items.InnerText)) { ElementFont.EFontStyle = ElementFont.EFontStyle | FontStyle.Italic; } break;
@@ -755,6 +761,7 @@ namespace VideoConVerterApp
                 this.ElementEnable = false;
                 this.ElementPicType = 0;
                 this.PicGetTag = 0;
+                this.lstIMG.Clear();
             }
         }
 

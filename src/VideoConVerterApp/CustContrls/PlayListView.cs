@@ -370,13 +370,10 @@ namespace VideoConVerterApp.CustContrls
         {
             int n = 1;
             var curName = name;
-            foreach (PlayListItem item in ItemsList)
+            while (ItemsList.Exists(item => item.VideoOutName == curName && item != pli))
             {
-                if (item.VideoOutName == curName && item != pli)
-                {
-                    curName = name + "_" + n;
-                    n++;
-                }
+                curName = name + "_" + n;
+                n++;
             }
             return curName;
         }
@@ -417,9 +414,9 @@ namespace VideoConVerterApp.CustContrls
             {
                 int i = index;
                 int _delta = index == ItemsList.Count ? -1 : 1;
-                while (SelectedItem == null)
+                while (SelectedItem == null && i >= 0)
                 {
-                    if (i == ItemsList.Count) i--;
+                    if (i == ItemsList.Count) { _delta = -1; i = index - 1; continue; }
                     if (ItemsList[i].Visible) SelectedItem = ItemsList[i];
                     i = i+ _delta;
                 }
@@ -447,6 +444,7 @@ namespace VideoConVerterApp.CustContrls
             _isClear = true;
             Hide();
             SelectedItem = null;
+            ItemsList.ForEach(item => item.Dispose());
             ItemsList.Clear();
 
             Controls.Clear();

@@ -246,6 +246,7 @@ namespace VideoConVerterApp
                             {
                                 string line = sr.ReadLine();
                                 int n = line.IndexOf('=');
+                                if (n < 0) continue;
                                 string key = line.Substring(0, n).Trim();
                                 string value = line.Substring(n + 1).Trim();
                                 if (key == "SideLineColor")
@@ -496,7 +497,7 @@ namespace VideoConVerterApp
         {
             if (OutPahtTextLab.Text != "")
             {
-                SelectPathDialog.SelectedPath = OutPahtTextLab.Text;
+                SelectPathDialog.SelectedPath = ProjectInfoManger.SysSetInfo.SysUserSetInfo.Options.OutPutPath;
             }
             DialogResult result = SelectPathDialog.ShowDialog();
             if (result == System.Windows.Forms.DialogResult.OK)
@@ -566,6 +567,8 @@ namespace VideoConVerterApp
                         {
                             hr = FuncDLL.GetMediaInfo(pNativeString, pMediaInfoThunbnailTemp, out pMediaInfo, 0);
                         }
+                        Marshal.FreeHGlobal(pNativeString);
+                        Marshal.FreeHGlobal(pMediaInfoThunbnailTemp);
                         if (hr == 0)
                         {
                             if (this.InvokeRequired)
@@ -971,7 +974,7 @@ namespace VideoConVerterApp
                                 PlayListItem subItem = new PlayListItem();
                                 StructDLL.MediaItem subInfo = playListView.ItemsList[i].ItemConfigInfo.MediaItemInfo;
                                 CopyAudioStreams(playListView.ItemsList[i].ItemConfigInfo.MediaItemInfo.Info, subInfo.Info);
-                                subInfo.MediaStartPos += (trimInfoList[i - addBase].ItemTimespans[j].StartTime * 1000L * 1000);
+                                subInfo.MediaStartPos = (trimInfoList[i - addBase].ItemTimespans[j].StartTime * 1000L * 1000);
                                 subInfo.MediaEndPos = (trimInfoList[i - addBase].ItemTimespans[j].EndTime * 1000L * 1000);
                                 subItem.ItemConfigInfo.MediaItemInfo = subInfo;
                                 subItem.VideoOutName = trimInfoList[i - addBase].ItemTimespans[j].OutName;
@@ -1063,6 +1066,8 @@ namespace VideoConVerterApp
             IntPtr pNativeString = Marshal.StringToHGlobalUni(mediaItem.FileName);
             IntPtr pMediaInfoThunbnailTemp = Marshal.StringToHGlobalUni(newFile);
             int hr = FuncDLL.GetMediaInfoImg(pNativeString, pMediaInfoThunbnailTemp, out pMediaInfo, item.ItemConfigInfo.MediaItemInfo.MediaStartPos + (1000 * 1000));
+            Marshal.FreeHGlobal(pNativeString);
+            Marshal.FreeHGlobal(pMediaInfoThunbnailTemp);
             if (hr == 0)
             {
                 return newFile;
@@ -1350,6 +1355,7 @@ namespace VideoConVerterApp
             {
                 s = s.Remove(s.Length - 5) + "...";
             }
+            g.Dispose();
             OutPahtTextLab.Text = s;
         }
 
@@ -1432,7 +1438,7 @@ namespace VideoConVerterApp
                 {
                     if (!isAutoUpdate)
                     {
-                        ShowMessage.MsgBox.Show("Information", "No new version available.", ShowMessage.PicType.error, MessageBoxButtons.OK);
+                        ShowMessage.MsgBox.Show("Information", sError == string.Empty ? "No new version available." : sError, ShowMessage.PicType.error, MessageBoxButtons.OK);
                     }
                 }
             }
@@ -1442,7 +1448,8 @@ namespace VideoConVerterApp
         /// </summary>
         private void AutoUpdateStart()
         {
-            string sError = string.Empty;
+            sError = string.Empty;
+            canUpdate = false;
 
 
             try
@@ -1483,6 +1490,7 @@ namespace VideoConVerterApp
 
         private bool isChecked;
         private bool canUpdate;
+        private string sError = string.Empty;
 
         private bool isAutoUpdate = true;
 

@@ -462,7 +462,7 @@ namespace VideoConVerterApp
             {
                 _last_resolution_x = txt_Resolution_x_old;
                 if (_set_resolution) return;
-                if (Resolution_lock)
+                if (Resolution_lock && _old_resolution_x != 0)
                 {
                     SetResolutionText(txt_Resolution_x, txt_Resolution_x_old + "");
                     SetResolutionText(txt_Resolution_y, (int)(_old_resolution_y * 1.0 / _old_resolution_x * txt_Resolution_x_old) + "");
@@ -497,7 +497,7 @@ namespace VideoConVerterApp
             {
                 _last_resolution_y = txt_Resolution_y_old;
                 if (_set_resolution) return;
-                if (Resolution_lock)
+                if (Resolution_lock && _old_resolution_y != 0)
                 {
                     SetResolutionText(txt_Resolution_y, txt_Resolution_y_old + "");
                     SetResolutionText(txt_Resolution_x, (int)(_old_resolution_x * 1.0 / _old_resolution_y * txt_Resolution_y_old) + "");

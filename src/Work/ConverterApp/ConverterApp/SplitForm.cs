@@ -203,6 +203,7 @@ namespace VideoConVerterApp
             {
                 deleteChar++;
             }
+            graphics.Dispose();
             TitleLab.Text = TitleLab.Text.Substring(0, TitleLab.Text.Length - deleteChar) + ((deleteChar > 0) ? ".." : "");
             if (_splitOption[ImgPreList.SelectedIndex].SplitByTime == 0)
             {

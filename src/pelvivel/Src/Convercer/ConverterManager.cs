@@ -130,19 +130,19 @@ namespace VideoConVerterApp.Convercer
             private get
             {
                 int identity;
-                if (_functionIdens.Count == 0)//如果数组为空，阻塞自身线程
+                lock (_waitIdentity)
                 {
-                    lock (_waitIdentity)
+                    while (_functionIdens.Count == 0)//如果数组为空，阻塞自身线程
                     {
                         System.Threading.Monitor.Wait(_waitIdentity);
                     }
-                }
-                //执行到此处，应该_functionIdens数据必为非0值，应该1值和2值在此均可执行
+                    //执行到此处，应该_functionIdens数据必为非0值，应该1值和2值在此均可执行
 
-                identity = _functionIdens[0];
-                if (identity != 1)
-                {
-                    _functionIdens.RemoveAt(0);
+                    identity = _functionIdens[0];
+                    if (identity != 1)
+                    {
+                        _functionIdens.RemoveAt(0);
+                    }
                 }
                 return identity;
                 
@@ -150,9 +150,9 @@ namespace VideoConVerterApp.Convercer
             set
             {
                 //往_functionIdens中加值，唤醒阻塞的线程
-                _functionIdens.Add(value);
                 lock (_waitIdentity)
                 {
+                    _functionIdens.Add(value);
                     System.Threading.Monitor.PulseAll(_waitIdentity);
                 }
             }
@@ -166,7 +166,10 @@ namespace VideoConVerterApp.Convercer
             GetMediaOptionInfo(ref converterItemsInfo, ref converterItemsOption);
             _convertIndex = -1;
 
-            _functionIdens.Clear();
+            lock (_waitIdentity)
+            {
+                _functionIdens.Clear();
+            }
 
             //调用第一个转换任务
             ConvertNext();
@@ -244,6 +247,8 @@ namespace VideoConVerterApp.Convercer
                             IntPtr ptrInfo = GetMediaItemsPtr(converterItemsInfo[this._convertIndex]);
                             IntPtr ptrOption = GetOptionPtr(converterItemsOption[this._convertIndex]);
                             retIdentity = FuncDLL.StartConvert(ptrInfo, converterItemsInfo[this._convertIndex].Length, ptrOption, IntPtr.Zero, 0, 0, ptt.Handle);
+                            Marshal.FreeHGlobal(ptrInfo);
+                            Marshal.FreeHGlobal(ptrOption);
 
                             if (retIdentity == 0)//开始转换
                             {
@@ -266,7 +271,7 @@ namespace VideoConVerterApp.Convercer
                 }
                 catch (Exception)
                 {
-
+                    FunctionIdens = 1;
                 }
             }
         }

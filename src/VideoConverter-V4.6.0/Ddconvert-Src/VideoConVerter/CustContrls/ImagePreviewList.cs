@@ -192,6 +192,7 @@ namespace VideoConVerterApp.CustContrls
                 {
                     var index = _imageList.IndexOf(pb);
                     DeleteBtn.Parent = null;
+                    _btPicBorderBox.Parent = null;
                     ShowPicPanel.Controls.Remove(pb);
                     _imageList.Remove(pb);
                     pb.Dispose();
@@ -225,6 +226,7 @@ namespace VideoConVerterApp.CustContrls
             ShowPicPanel.Controls.Clear();
             _imageList.Clear();
             SelectedItem = null;
+            ChangeRollPic();
         }
 
         void pbTemp_Click(object sender, EventArgs e)
@@ -317,6 +319,7 @@ namespace VideoConVerterApp.CustContrls
             if (ShowPicPanel.Width <= ImageBorderPan.Width)
             {
                 RollPic.Visible = false;
+                RollPicLocationX = ImageBorderPan.Left;
                 return;
             }
             else

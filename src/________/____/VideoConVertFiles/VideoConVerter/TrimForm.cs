@@ -338,6 +338,7 @@ namespace VideoConVerterApp
                 {
                     removeLength++;
                 }
+                TitleGraphics.Dispose();
                 TitleLab.Text = TitleLab.Text.Substring(0, TitleLab.Text.Length - removeLength) + (removeLength > 0 ? ".." : "");
             }
 
@@ -615,7 +616,7 @@ namespace VideoConVerterApp
                 {
                     if (videoSpan.IsSave) { j++; }
                 }
-                if (!(this._trimInfo[this.ImgPreList.SelectedIndex].IsMerge && j > 1) && (!IsOnlyOne(this._trimInfo[this.ImgPreList.SelectedIndex].ItemTimespans) || ((this._trimInfo[this.ImgPreList.SelectedIndex].ItemTimespans[0].StartTime != this._items[this.ImgPreList.SelectedIndex].ItemConfigInfo.MediaItemInfo.MediaStartPos) || (this._trimInfo[this.ImgPreList.SelectedIndex].ItemTimespans[0].EndTime != this._items[this.ImgPreList.SelectedIndex].ItemConfigInfo.MediaItemInfo.MediaEndPos))))
+                if (!(this._trimInfo[this.ImgPreList.SelectedIndex].IsMerge && j > 1) && (!IsOnlyOne(this._trimInfo[this.ImgPreList.SelectedIndex].ItemTimespans) || ((this._trimInfo[this.ImgPreList.SelectedIndex].ItemTimespans[0].StartTime != this._items[this.ImgPreList.SelectedIndex].ItemConfigInfo.MediaItemInfo.MediaStartPos / 1000000) || (this._trimInfo[this.ImgPreList.SelectedIndex].ItemTimespans[0].EndTime != this._items[this.ImgPreList.SelectedIndex].ItemConfigInfo.MediaItemInfo.MediaEndPos / 1000000))))
                 {
                     subSelectedIndex = this.TrimItemsListView.SelectedIndex;
                 }
