@@ -429,7 +429,6 @@ namespace VideoConVerterApp
         {
             InitElFont();
             ClearData(true);
-            ElementShowCaption = false;
             foreach (XmlNode items in SelNodeX.ChildNodes)
             {
                 string iName = items.Attributes["Name"].Value;
@@ -759,6 +758,7 @@ namespace VideoConVerterApp
                 this.ElementStyle.StyleId = 0;
                 this.ElementVisable = false;
                 this.ElementEnable = false;
+                this.ElementShowCaption = false;
                 this.ElementPicType = 0;
                 this.PicGetTag = 0;
                 this.lstIMG.Clear();
