@@ -74,7 +74,7 @@ namespace VideoConVerterApp
             this.Text = ProjectInfoManger.ReleaseInfo.CompanyName + " " + ProjectInfoManger.ReleaseInfo.ProductName;
                 
             //界面配置文件未加载完成时等待加载完成
-            while (!ProjectInfoManger.SysSetInfo.LoadSucess)
+            while (!ProjectInfoManger.SysSetInfo.LoadSuccess)
             {
                 System.Threading.Thread.Sleep(50);
             }

@@ -425,10 +425,10 @@ namespace VideoConVerterApp
 
         private void OkBtn_Click(object sender, EventArgs e)
         {
-            if (SysSetInfo.SysUserSetInfo.SinkArr[this.Skin_Com.SelectedIndex] != SysSetInfo.SysUserSetInfo.Options.SkinStr ||
+            if (SysSetInfo.SysUserSetInfo.SkinArr[this.Skin_Com.SelectedIndex] != SysSetInfo.SysUserSetInfo.Options.SkinStr ||
                 SysSetInfo.SysUserSetInfo.LangArr[this.Lang_Com.SelectedIndex] != SysSetInfo.SysUserSetInfo.Options.LangStr)
             {
-                string skin = SysSetInfo.SysUserSetInfo.SinkArr[this.Skin_Com.SelectedIndex];
+                string skin = SysSetInfo.SysUserSetInfo.SkinArr[this.Skin_Com.SelectedIndex];
                 string lang = SysSetInfo.SysUserSetInfo.LangArr[this.Lang_Com.SelectedIndex];
                 ElementObject.StartSetSkin(this,skin,lang);
                 ElementObject.StartSetSkin(main, skin, lang);
@@ -437,7 +437,7 @@ namespace VideoConVerterApp
             SysSetInfo.SysUserSetInfo.Options.LangStr = SysSetInfo.SysUserSetInfo.LangArr[this.Lang_Com.SelectedIndex];
             SysSetInfo.SysUserSetInfo.Options.SnapShotDir = this.PicPathTextBox.Text;
             SysSetInfo.SysUserSetInfo.Options.PicFormat = Format_Com.Text;
-            SysSetInfo.SaveSteup();
+            SysSetInfo.SaveSetup();
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

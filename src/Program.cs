@@ -16,10 +16,10 @@ namespace VideoConVerterApp
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            SysSetInfo.LoadSteup();
+            SysSetInfo.LoadSetup();
             FormStyleFunc.Icon = (Icon)new ComponentResourceManager(typeof(ShowMessage)).GetObject("$this.Icon");
             Application.Run(new MainForm());
-            SysSetInfo.SaveSteup();
+            SysSetInfo.SaveSetup();
         }
     }
 }

@@ -7,16 +7,16 @@ using System.Xml.Serialization;
 namespace ProjectInfoManger
 {
     /// <summary>
-    /// The user's settings: loaded at start, saved by SaveSteup. The folders end in the path separator
+    /// The user's settings: loaded at start, saved by SaveSetup. The folders end in the path separator
     /// (not always '\\': pictures are loaded by GDI+, which doesn't map '\\' under Mono)
     /// </summary>
     public static class SysSetInfo
     {
-        public static volatile bool LoadSucess;
+        public static volatile bool LoadSuccess;
 
         public static UserSetInfo SysUserSetInfo;
 
-        public static void LoadSteup()
+        public static void LoadSetup()
         {
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VideoConVerterApp") + Path.DirectorySeparatorChar;
             UserSetInfo info = new UserSetInfo();
@@ -57,14 +57,14 @@ namespace ProjectInfoManger
             {
                 langs.Add(Path.GetFileNameWithoutExtension(lang));
             }
-            info.SinkArr = info.SkinArrCaption = skins.ToArray();
+            info.SkinArr = info.SkinArrCaption = skins.ToArray();
             info.LangArr = info.LangArrCaption = langs.ToArray();
 
             SysUserSetInfo = info;
-            LoadSucess = true;
+            LoadSuccess = true;
         }
 
-        public static void SaveSteup()
+        public static void SaveSetup()
         {
             using (FileStream fs = File.Create(SysUserSetInfo.SetInfoFileDir + "SetInfo.xml"))
             {
@@ -95,7 +95,7 @@ namespace ProjectInfoManger
         [XmlIgnore]
         public string FileDownloadsDir;
         [XmlIgnore]
-        public string[] SinkArr;
+        public string[] SkinArr;
         [XmlIgnore]
         public string[] SkinArrCaption;
         [XmlIgnore]

@@ -338,8 +338,8 @@ namespace VideoConVerterApp.Tests
             }
             PictureBox main = TestApp.Run(() => TestApp.Field<PictureBox>(TestApp.Main, "MainImage"));
             UserSetInfo info = SysSetInfo.SysUserSetInfo;
-            string[] old = info.SinkArr;
-            info.SinkArr = info.SkinArrCaption = new[] { "default", "t" };
+            string[] old = info.SkinArr;
+            info.SkinArr = info.SkinArrCaption = new[] { "default", "t" };
             try
             {
                 string[] seen = new[] { "t", "default" }.Select(skin =>
@@ -357,7 +357,7 @@ namespace VideoConVerterApp.Tests
             }
             finally
             {
-                info.SinkArr = info.SkinArrCaption = old;
+                info.SkinArr = info.SkinArrCaption = old;
                 info.Options.SkinStr = "default";
                 Directory.Delete(t, true);
             }

@@ -149,8 +149,8 @@ namespace VideoConVerterApp.Tests
             Assert.True(closing);
 
             // Program.Main saves the settings when the window has closed, and loads them at the next start
-            SysSetInfo.SaveSteup();
-            SysSetInfo.LoadSteup();
+            SysSetInfo.SaveSetup();
+            SysSetInfo.LoadSetup();
             Assert.True(SysSetInfo.SysUserSetInfo.IsMergeFiles && SysSetInfo.SysUserSetInfo.IsApplyToAll);
         }
     }

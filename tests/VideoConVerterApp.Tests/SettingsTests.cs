@@ -11,13 +11,13 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void SettingsSurviveSaveAndFreshLoad()
         {
-            SysSetInfo.LoadSteup();
-            Assert.True(SysSetInfo.LoadSucess);
+            SysSetInfo.LoadSetup();
+            Assert.True(SysSetInfo.LoadSuccess);
             Assert.True(Directory.Exists(SysSetInfo.SysUserSetInfo.Options.OutPutPath));
             SysSetInfo.SysUserSetInfo.Options.PicFormat = "png";
             SysSetInfo.SysUserSetInfo.RecentList = new List<int> { 4, 1 };
-            SysSetInfo.SaveSteup();
-            SysSetInfo.LoadSteup();
+            SysSetInfo.SaveSetup();
+            SysSetInfo.LoadSetup();
             Assert.Equal("png", SysSetInfo.SysUserSetInfo.Options.PicFormat);
             Assert.Equal(new[] { 4, 1 }, SysSetInfo.SysUserSetInfo.RecentList);
         }
@@ -25,14 +25,14 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void LicenceCheckRefusesCodesAndEditedSettings()
         {
-            SysSetInfo.LoadSteup();
+            SysSetInfo.LoadSetup();
             RegistInfo.Regist("user@example.com", "ABCD-EFGH-IJKL");
             Assert.NotEqual(0, SysSetInfo.SysUserSetInfo.IsRegist);
 
             string file = SysSetInfo.SysUserSetInfo.SetInfoFileDir + "SetInfo.xml";
-            SysSetInfo.SaveSteup();
+            SysSetInfo.SaveSetup();
             File.WriteAllText(file, File.ReadAllText(file).Replace("<IsApplyToAll>", "<IsRegist>0</IsRegist><IsApplyToAll>"));
-            SysSetInfo.LoadSteup();
+            SysSetInfo.LoadSetup();
             Assert.NotEqual(0, SysSetInfo.SysUserSetInfo.IsRegist);
         }
 
