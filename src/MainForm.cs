@@ -907,7 +907,7 @@ namespace VideoConVerterApp
 
         void CopyAudioStreams(StructDLL.MediaInfo sourceData, StructDLL.MediaInfo targetData)
         {
-            targetData.m_AudioStreamInfo = new StructDLL.AudioStremInfo[sourceData.m_AudioStreamInfo.Length];
+            targetData.m_AudioStreamInfo = new StructDLL.AudioStreamInfo[sourceData.m_AudioStreamInfo.Length];
 
             for (int i = 0; i < sourceData.m_AudioStreamInfo.Length; i++)
             {

@@ -33,9 +33,9 @@ namespace VideoConVerterApp
                 sb.AppendLine("Video size: " + info.m_Width + "x" + info.m_Height);
                 sb.AppendLine("Frame rate: " + Math.Round((double)info.m_FrameRateDen / info.m_FrameRateNum, 2) + " fps");
             }
-            for (int i = 0; i < info.m_AudioSteamCnt; i++)
+            for (int i = 0; i < info.m_AudioStreamCnt; i++)
             {
-                StructDLL.AudioStremInfo audio = info.m_AudioStreamInfo[i];
+                StructDLL.AudioStreamInfo audio = info.m_AudioStreamInfo[i];
                 sb.AppendLine("Audio stream " + (i + 1) + ": " + audio.m_audioStreamName + ", " + audio.m_SampleRate + " Hz, " + audio.m_nChannel + " channels");
             }
             InfoText.Text = sb.ToString();

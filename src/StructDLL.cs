@@ -29,9 +29,9 @@ namespace VideoConVerterApp {
 
             /// <summary>
             /// 映像タイプ
-            /// <para><see cref="ViewoMediaTypes"/> 参照　</para>
+            /// <para><see cref="VideoMediaTypes"/> 参照　</para>
             /// </summary>
-            ViewoMediaTypes m_MediaType;
+            VideoMediaTypes m_MediaType;
 
             /// <summary>
             /// 情報
@@ -105,7 +105,7 @@ namespace VideoConVerterApp {
             /// <summary>
             /// ビデオパラメータ　彩撤
             /// </summary>
-            int m_satruation;
+            int m_saturation;
 
             /// <summary>
             /// ビデオパラメータ　輝度
@@ -152,9 +152,9 @@ namespace VideoConVerterApp {
 
             /// <summary>
             /// 映像タイプ
-            /// <para><see cref="ViewoMediaTypes"/> 参照　</para>
+            /// <para><see cref="VideoMediaTypes"/> 参照　</para>
             /// </summary>
-            public ViewoMediaTypes MediaType
+            public VideoMediaTypes MediaType
             {
                 get { return this.m_MediaType; }
                 set { this.m_MediaType = value; }
@@ -289,14 +289,14 @@ namespace VideoConVerterApp {
             /// </summary>
             public int Satruation
             {
-                get { return this.m_satruation; }
+                get { return this.m_saturation; }
                 set
                 {
                     if (value > StructDLL.MaxViewValue)
                         value = MaxViewValue;
                     if (value < StructDLL.MinViewValue)
                         value = MinViewValue;
-                    this.m_satruation = value;
+                    this.m_saturation = value;
                 }
             }
 
@@ -533,7 +533,7 @@ namespace VideoConVerterApp {
         /// オーディオトラックの追加情報から構成された構造体
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        public struct AudioStremInfo
+        public struct AudioStreamInfo
         {
             /// <summary>
             /// オーディオ名
@@ -544,7 +544,7 @@ namespace VideoConVerterApp {
             /// <summary>
             /// オーディオID
             /// </summary>
-            public int m_audioSteamId;
+            public int m_audioStreamId;
 
             /// <summary>
             /// オーディオストリーム
@@ -666,13 +666,13 @@ namespace VideoConVerterApp {
             /// <summary>
             /// オーディオ数
             /// </summary>
-            public int m_AudioSteamCnt;
+            public int m_AudioStreamCnt;
 
             /// <summary>
             /// オーディオに関する情報,最大で10
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
-            public AudioStremInfo[] m_AudioStreamInfo;
+            public AudioStreamInfo[] m_AudioStreamInfo;
 
             /// <summary>
             /// サムネイルファイル
@@ -733,7 +733,7 @@ namespace VideoConVerterApp {
         /// <summary>
         /// ビデオクリップタイプ
         /// </summary>
-        public enum ViewoMediaTypes
+        public enum VideoMediaTypes
         {
             /// <summary>
             /// 【デフォルト】一般ファイル

@@ -29,15 +29,15 @@ enum { EMBOSS = 1034, OLD_FILM = 1035, GRAY = 1036 };
 typedef struct
 {
     char m_audioStreamName[32];
-    int m_audioSteamId, m_bAudioStream, m_AudioFormat, m_SampleRate, m_nChannel, m_BitsPerSample;
-} AudioStremInfo;
+    int m_audioStreamId, m_bAudioStream, m_AudioFormat, m_SampleRate, m_nChannel, m_BitsPerSample;
+} AudioStreamInfo;
 
 typedef struct
 {
     int64_t m_Duration;
     int m_Seekable, m_Can_Deinterlace, m_bVideoStream, m_VideoFormat, m_Width, m_Height;
-    int m_CodecWidth, m_CodecHeight, m_FrameRateNum, m_FrameRateDen, m_defaultAudioStream, m_AudioSteamCnt;
-    AudioStremInfo m_AudioStreamInfo[10];
+    int m_CodecWidth, m_CodecHeight, m_FrameRateNum, m_FrameRateDen, m_defaultAudioStream, m_AudioStreamCnt;
+    AudioStreamInfo m_AudioStreamInfo[10];
     char m_Thumbnail[260];
 } MediaInfo;
 
@@ -49,7 +49,7 @@ typedef struct
     MediaInfo m_Info;
     int64_t m_MediaStartPos, m_MediaEndPos;
     int m_VideoDisable, m_AudioDisable, m_RotateAngle, m_RotateFlip_X, m_RotateFlip_Y;
-    int m_cropX, m_cropY, m_cropW, m_cropH, m_ViewType, m_satruation, m_brightness, m_Contrast;
+    int m_cropX, m_cropY, m_cropW, m_cropH, m_ViewType, m_saturation, m_brightness, m_Contrast;
     int m_EffectID, m_audioStreamIndex;
 } MediaItem;
 
@@ -217,23 +217,23 @@ static int Probe(const char *file, MediaInfo *mi, int videodisable)
             if (sscanf(st->rate, "%d/%d", &mi->m_FrameRateDen, &mi->m_FrameRateNum) != 2 || !mi->m_FrameRateNum)
                 sscanf(st->rrate, "%d/%d", &mi->m_FrameRateDen, &mi->m_FrameRateNum);
         }
-        else if (!strcmp(st->type, "audio") && mi->m_AudioSteamCnt < 10)
+        else if (!strcmp(st->type, "audio") && mi->m_AudioStreamCnt < 10)
         {
-            AudioStremInfo *a = &mi->m_AudioStreamInfo[mi->m_AudioSteamCnt];
+            AudioStreamInfo *a = &mi->m_AudioStreamInfo[mi->m_AudioStreamCnt];
             snprintf(a->m_audioStreamName, sizeof a->m_audioStreamName, "%s%s%s",
                      st->title[0] ? st->title : st->codec, st->lang[0] ? " " : "", st->lang);
-            a->m_audioSteamId = i;
+            a->m_audioStreamId = i;
             a->m_bAudioStream = 1;
             a->m_SampleRate = st->srate;
             a->m_nChannel = st->channels;
             a->m_BitsPerSample = st->bits;
             if (st->def && def < 0)
-                def = mi->m_defaultAudioStream = mi->m_AudioSteamCnt;
-            mi->m_AudioSteamCnt++;
+                def = mi->m_defaultAudioStream = mi->m_AudioStreamCnt;
+            mi->m_AudioStreamCnt++;
         }
     }
     mi->m_Seekable = mi->m_Duration > 0;
-    return !mi->m_bVideoStream && !mi->m_AudioSteamCnt;
+    return !mi->m_bVideoStream && !mi->m_AudioStreamCnt;
 }
 
 /* GetMediaInfo(2): probes file, and for video writes a 160-pixel-wide thumbnail at time t
@@ -514,9 +514,9 @@ static void Command(Args *a, const MediaItem *items, int count, const ConvertOpt
                 fprintf(g, "crop=%d:%d:%d:%d,", m->m_cropW, m->m_cropH, m->m_cropX, m->m_cropY);
             fprintf(g, "%s%s%s", m->m_RotateAngle == 90 ? "transpose=cclock," : m->m_RotateAngle == 270 ? "transpose=clock," :
                     m->m_RotateAngle == 180 ? "hflip,vflip," : "", m->m_RotateFlip_X ? "hflip," : "", m->m_RotateFlip_Y ? "vflip," : "");
-            if (m->m_brightness || m->m_Contrast || m->m_satruation)
+            if (m->m_brightness || m->m_Contrast || m->m_saturation)
                 fprintf(g, "eq=brightness=%.3f:contrast=%.3f:saturation=%.3f,", m->m_brightness / 200.0,
-                        1 + m->m_Contrast / 200.0, 1 + m->m_satruation / 200.0);
+                        1 + m->m_Contrast / 200.0, 1 + m->m_saturation / 200.0);
             fprintf(g, "%s", m->m_EffectID == GRAY ? "hue=s=0," :
                     m->m_EffectID == EMBOSS ? "convolution=0m=-2 -1 0 -1 0 1 0 1 2:0bias=128,hue=s=0," :
                     m->m_EffectID == OLD_FILM ? "colorchannelmixer=.393:.769:.189:0:.349:.686:.168:0:.272:.534:.131,noise=alls=20:allf=t," : "");

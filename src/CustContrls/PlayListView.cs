@@ -268,9 +268,9 @@ namespace VideoConVerterApp.CustContrls
         private void SetItemAudioStreams(PlayListItem listItem)
         {
             Dictionary<int, string> steams = new Dictionary<int, string>();
-            AudioStremInfo[] audioStreams =
+            AudioStreamInfo[] audioStreams =
                 listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamInfo;
-            for (int index = 0; index < listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioSteamCnt; index++)
+            for (int index = 0; index < listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamCnt; index++)
             {
                 steams.Add(index, listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamInfo[index].m_audioStreamName);
             }
@@ -300,7 +300,7 @@ namespace VideoConVerterApp.CustContrls
             MediaInfo info = (MediaInfo)Marshal.PtrToStructure(PFileInfo, typeof(MediaInfo));
             MediaItem mediaItem = new MediaItem();
             mediaItem.FileName = fileName;
-            mediaItem.MediaType = ViewoMediaTypes.VIDEO_MEDIA_TYPE_NORMAL;
+            mediaItem.MediaType = VideoMediaTypes.VIDEO_MEDIA_TYPE_NORMAL;
             mediaItem.Info = info;
             mediaItem.MediaEndPos = info.m_Duration;
             mediaItem.RotateAngle = RotateAngles.ROTATE_ANGLE_0;
