@@ -299,22 +299,22 @@ namespace VideoConVerterApp
             cust.imageList1.Images.Clear();
             int i = 0;
             //遍历主菜单列表
-            foreach (PorFileMenu porFileMenu in ConverterManager.ConvertProFile.PorFileMenuRList)
+            foreach (ProFileMenu proFileMenu in ConverterManager.ConvertProFile.ProFileMenuRList)
             {
-                if (porFileMenu.id == 1000)
+                if (proFileMenu.id == 1000)
                 {
                     continue;
                 }
-                Rectangle rectangles = ConverterManager.ConvertProFile.MenuIconsList[porFileMenu.icon];
+                Rectangle rectangles = ConverterManager.ConvertProFile.MenuIconsList[proFileMenu.icon];
                 Bitmap bitmap = Profile.ImageHelper.GetImageFromImageFile(ConverterManager.ConvertProFile.MenuIconsImage, rectangles.X, rectangles.Y, rectangles.Width, rectangles.Height);
-                cust.imageList1.Images.Add(porFileMenu.id.ToString(), bitmap);
+                cust.imageList1.Images.Add(proFileMenu.id.ToString(), bitmap);
                 //添加TreeView节点
-                TreeNode parentNode = cust.treeView1.Nodes.Add(porFileMenu.id.ToString(), porFileMenu.title, i);
-                parentNode.Tag = porFileMenu;//传递PorFileMenu
+                TreeNode parentNode = cust.treeView1.Nodes.Add(proFileMenu.id.ToString(), proFileMenu.title, i);
+                parentNode.Tag = proFileMenu;//传递ProFileMenu
                 parentNode.SelectedImageIndex = i;
                 parentNode.StateImageIndex = 0;
                 i++;
-                foreach (var profileIcon in ConverterManager.ConvertProFile.FileSubRList(porFileMenu.id))
+                foreach (var profileIcon in ConverterManager.ConvertProFile.FileSubRList(proFileMenu.id))
                 {
                     //添加子菜单节点
                     TreeNode node = parentNode.Nodes.Add("", profileIcon.Name, -2);
@@ -330,7 +330,7 @@ namespace VideoConVerterApp
                         parentNode.StateImageIndex = 1;
                         cust.CheckNodes(node);
                     }
-                    if (ConverterManager.ConvertProFile.TempPorFileSubRList.Contains(profileIcon) || profileIcon.Id == cust.SubTag)
+                    if (ConverterManager.ConvertProFile.TempProFileSubRList.Contains(profileIcon) || profileIcon.Id == cust.SubTag)
                     {
                         node.Checked = true;
                         node.StateImageIndex = 1;
@@ -351,15 +351,15 @@ namespace VideoConVerterApp
             {
                 if (cust.DialogResult == DialogResult.OK)
                 {
-                    ConverterManager.ConvertProFile.TempPorFileMenuRList.Clear();
-                    ConverterManager.ConvertProFile.TempPorFileSubRList.Clear();
+                    ConverterManager.ConvertProFile.TempProFileMenuRList.Clear();
+                    ConverterManager.ConvertProFile.TempProFileSubRList.Clear();
                     //遍历
                     foreach (TreeNode parentnode in cust.treeView1.Nodes)
                     {
                         //主菜单处理
                         if (parentnode.Checked || parentnode.StateImageIndex == 2)
                         {
-                            ConverterManager.ConvertProFile.TempPorFileMenuRList.Add((PorFileMenu)parentnode.Tag);
+                            ConverterManager.ConvertProFile.TempProFileMenuRList.Add((ProFileMenu)parentnode.Tag);
                         }
                         foreach (TreeNode node in parentnode.Nodes)//子节点处理
                         {
@@ -367,18 +367,18 @@ namespace VideoConVerterApp
 
                             if (node.Checked || profileIcon.Id == cust.SubTag || LookNode(profileIcon.Id))
                             {
-                                ConverterManager.ConvertProFile.TempPorFileSubRList.Add(profileIcon);
+                                ConverterManager.ConvertProFile.TempProFileSubRList.Add(profileIcon);
                                 if (profileIcon.Id == cust.SubTag || LookNode(profileIcon.Id))//标记
                                 {
-                                    if (!ConverterManager.ConvertProFile.TempPorFileMenuRList.Contains((PorFileMenu)parentnode.Tag))
+                                    if (!ConverterManager.ConvertProFile.TempProFileMenuRList.Contains((ProFileMenu)parentnode.Tag))
                                     {
-                                        ConverterManager.ConvertProFile.TempPorFileMenuRList.Add((PorFileMenu)parentnode.Tag);
+                                        ConverterManager.ConvertProFile.TempProFileMenuRList.Add((ProFileMenu)parentnode.Tag);
                                     }
                                 }
                             }
                         }
                     }
-                    ConverterManager.ConvertProFile.Profilesform.ItesClear();
+                    ConverterManager.ConvertProFile.Profilesform.ItemsClear();
                     ConverterManager.ConvertProFile.AddProMain();
                     ConverterManager.ConvertProFile.AddSub();
                     cust.Dispose();
@@ -1303,7 +1303,7 @@ namespace VideoConVerterApp
                         }
                     }
                 }
-                ProfileIcon selectProfileicon = ConverterManager.ConvertProFile.PorFileSubRList.Find(profileI => profileI.Id == playListView.SelectedItem.ConverterTypeId);
+                ProfileIcon selectProfileicon = ConverterManager.ConvertProFile.ProFileSubRList.Find(profileI => profileI.Id == playListView.SelectedItem.ConverterTypeId);
                 ConverterTypeBtn.Caption = selectProfileicon.DisplayName + "(*." + selectProfileicon.ExtName + ")";
                 if (ConverterTypeBtn.ShowIcon)
                 {

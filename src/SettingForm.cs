@@ -118,7 +118,7 @@ namespace VideoConVerterApp
             PlayListView playListView = this.pli.Parent as PlayListView;
             if (playListView != null)
             {
-                ProFile.Controls.ProfilesForm.ProfileIcon oldPfi = ConverterManager.ConvertProFile.PorFileSubRList.Find(pfi => pfi.Id == pli.ConverterTypeId);
+                ProFile.Controls.ProfilesForm.ProfileIcon oldPfi = ConverterManager.ConvertProFile.ProFileSubRList.Find(pfi => pfi.Id == pli.ConverterTypeId);
                 RESOLUTION_MAX_X = oldPfi.MaxResolution.Width;
                 RESOLUTION_MAX_Y = oldPfi.MaxResolution.Height;
                 RESOLUTION_MIN_X = oldPfi.MinResolution.Width;
@@ -197,7 +197,7 @@ namespace VideoConVerterApp
 
         private void Default_Btn_Click(object sender, EventArgs e)
         {
-            ProFile.Controls.ProfilesForm.ProfileIcon oldPfi = ConverterManager.ConvertProFile.PorFileSubRList.Find(pfi => pfi.Id == pli.ConverterTypeId);
+            ProFile.Controls.ProfilesForm.ProfileIcon oldPfi = ConverterManager.ConvertProFile.ProFileSubRList.Find(pfi => pfi.Id == pli.ConverterTypeId);
             foreach (TagConfigItem cftItem in oldPfi.CusConfigList)
             {
                 ComboBox cbx = null;

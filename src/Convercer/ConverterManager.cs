@@ -400,7 +400,7 @@ namespace VideoConVerterApp.Convercer
 
         public static void CheckResolution(ref int width, ref int height, PlayListItem pliTemp)
         {
-            ProFile.Controls.ProfilesForm.ProfileIcon pfilIcon = ConvertProFile.PorFileSubRList.Find(pfi => pfi.Id == pliTemp.ConverterTypeId);
+            ProFile.Controls.ProfilesForm.ProfileIcon pfilIcon = ConvertProFile.ProFileSubRList.Find(pfi => pfi.Id == pliTemp.ConverterTypeId);
 
             if (pfilIcon.MinResolution.Width == 0 || pfilIcon.MinResolution.Height == 0 || pfilIcon.MaxResolution.Width == 0 || pfilIcon.MaxResolution.Height == 0)
                 return;

@@ -141,7 +141,7 @@ namespace VideoConVerterApp.CustContrls
 
         private void GetOptionsById(int _id)
         {
-            ProfileForm.ProfileIcon profileIcon = ConverterManager.ConvertProFile.PorFileSubRList.Find(profileI => profileI.Id == _id);
+            ProfileForm.ProfileIcon profileIcon = ConverterManager.ConvertProFile.ProFileSubRList.Find(profileI => profileI.Id == _id);
             var convertOption = new StructDLL.ConvertOption();
 
             convertOption.outfile = "." + profileIcon.ExtName;

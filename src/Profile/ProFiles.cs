@@ -13,7 +13,7 @@ namespace ProFile.Controls
     /// </summary>
     public class ProFiles
     {
-        public class PorFileMenu
+        public class ProFileMenu
         {
             public int id;
             public string title;
@@ -24,12 +24,12 @@ namespace ProFile.Controls
         public string ProMainXMLPath;
         public string ProSubXMLPath;
 
-        public List<PorFileMenu> PorFileMenuRList = new List<PorFileMenu>();
-        public List<ProfilesForm.ProfileIcon> PorFileSubRList = new List<ProfilesForm.ProfileIcon>();
+        public List<ProFileMenu> ProFileMenuRList = new List<ProFileMenu>();
+        public List<ProfilesForm.ProfileIcon> ProFileSubRList = new List<ProfilesForm.ProfileIcon>();
 
         //shown in the popup: all at first, then what Customize kept
-        public List<PorFileMenu> TempPorFileMenuRList = new List<PorFileMenu>();
-        public List<ProfilesForm.ProfileIcon> TempPorFileSubRList = new List<ProfilesForm.ProfileIcon>();
+        public List<ProFileMenu> TempProFileMenuRList = new List<ProFileMenu>();
+        public List<ProfilesForm.ProfileIcon> TempProFileSubRList = new List<ProfilesForm.ProfileIcon>();
 
         //menus and profiles take their icons from the same sheet
         public Dictionary<string, Rectangle> ProfileIconsList = new Dictionary<string, Rectangle>();
@@ -71,19 +71,19 @@ namespace ProFile.Controls
             doc.Load(ProMainXMLPath);
             foreach (XmlElement e in doc.DocumentElement.SelectNodes("Menu"))
             {
-                PorFileMenuRList.Add(new PorFileMenu { id = int.Parse(e.GetAttribute("id")), title = e.GetAttribute("title"), icon = e.GetAttribute("icon") });
+                ProFileMenuRList.Add(new ProFileMenu { id = int.Parse(e.GetAttribute("id")), title = e.GetAttribute("title"), icon = e.GetAttribute("icon") });
             }
 
             foreach (string file in Directory.GetFiles(ProSubXMLPath, "*.xml"))
             {
                 doc.Load(file);
-                PorFileSubRList.Add(ReadProfile(doc.DocumentElement));
+                ProFileSubRList.Add(ReadProfile(doc.DocumentElement));
             }
-            PorFileSubRList.Sort((a, b) => a.Id - b.Id);
+            ProFileSubRList.Sort((a, b) => a.Id - b.Id);
 
-            TempPorFileMenuRList.AddRange(PorFileMenuRList);
-            TempPorFileSubRList.AddRange(PorFileSubRList);
-            Profilesform.ItesClear();
+            TempProFileMenuRList.AddRange(ProFileMenuRList);
+            TempProFileSubRList.AddRange(ProFileSubRList);
+            Profilesform.ItemsClear();
             AddProMain();
             AddSub();
         }
@@ -127,7 +127,7 @@ namespace ProFile.Controls
         /// </summary>
         public List<ProfilesForm.ProfileIcon> FileSubRList(int menuId)
         {
-            return PorFileSubRList.FindAll(p => p.MenuId == menuId);
+            return ProFileSubRList.FindAll(p => p.MenuId == menuId);
         }
 
         /// <summary>
@@ -135,9 +135,9 @@ namespace ProFile.Controls
         /// </summary>
         public void AddProMain()
         {
-            foreach (PorFileMenu menu in PorFileMenuRList)
+            foreach (ProFileMenu menu in ProFileMenuRList)
             {
-                if (menu.id == 1000 || TempPorFileMenuRList.Contains(menu))
+                if (menu.id == 1000 || TempProFileMenuRList.Contains(menu))
                 {
                     Profilesform.Menus.Add(menu);
                 }
@@ -149,7 +149,7 @@ namespace ProFile.Controls
         /// </summary>
         public void AddSub()
         {
-            Profilesform.Subs.AddRange(TempPorFileSubRList);
+            Profilesform.Subs.AddRange(TempProFileSubRList);
         }
 
         /// <summary>

@@ -65,11 +65,11 @@ namespace ProFile.Controls
         /// </summary>
         public int OldSubTag;
 
-        internal readonly List<ProFiles.PorFileMenu> Menus = new List<ProFiles.PorFileMenu>();
+        internal readonly List<ProFiles.ProFileMenu> Menus = new List<ProFiles.ProFileMenu>();
         internal readonly List<ProfileIcon> Subs = new List<ProfileIcon>();
         internal readonly Dictionary<string, Bitmap> Icons = new Dictionary<string, Bitmap>();
         private int[] recent = new int[0];
-        private ProFiles.PorFileMenu menu;
+        private ProFiles.ProFileMenu menu;
         private int top;
         private int hover = -1;
 
@@ -134,7 +134,7 @@ namespace ProFile.Controls
             this.ResumeLayout(false);
         }
 
-        public void ItesClear()
+        public void ItemsClear()
         {
             Menus.Clear();
             Subs.Clear();
@@ -158,7 +158,7 @@ namespace ProFile.Controls
             Activate();
         }
 
-        private void ShowMenu(ProFiles.PorFileMenu menu)
+        private void ShowMenu(ProFiles.ProFileMenu menu)
         {
             this.menu = menu;
             top = 0;

@@ -36,14 +36,14 @@ namespace VideoConVerterApp.Tests
         public void IniProGivesMenusAndProfilesWhoseSettingsFfmpegAndTheCallersTake()
         {
             ProFiles pf = Load();
-            Assert.Equal(new[] { 1000, 1, 2 }, pf.PorFileMenuRList.Select(m => m.id));
-            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, pf.PorFileSubRList.Select(p => p.Id));
+            Assert.Equal(new[] { 1000, 1, 2 }, pf.ProFileMenuRList.Select(m => m.id));
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, pf.ProFileSubRList.Select(p => p.Id));
             Assert.Equal(new[] { 1, 2, 3 }, pf.FileSubRList(1).Select(p => p.Id));
             Assert.Equal(new[] { 4, 5 }, pf.FileSubRList(2).Select(p => p.Id));
 
             string encoders = Ffmpeg("-encoders"), muxers = Ffmpeg("-muxers");
             string[] audio = { "acodec", "ab", "ar", "ac" };
-            foreach (ProfilesForm.ProfileIcon p in pf.PorFileSubRList)
+            foreach (ProfilesForm.ProfileIcon p in pf.ProFileSubRList)
             {
                 Assert.Matches(Listed(p.Format), muxers);
                 Assert.Equal(p.Type == "1" ? audio : new[] { "s", "r", "vcodec", "b" }.Concat(audio), p.CusConfigList.Select(c => c.name));
@@ -59,7 +59,7 @@ namespace VideoConVerterApp.Tests
                 Rectangle r = pf.ProfileIconsList[p.Icon];
                 Assert.Equal(r.Size, ImageHelper.GetImageFromImageFile(pf.ProfileIconsImage, r.X, r.Y, r.Width, r.Height).Size);
             }
-            Rectangle mr = pf.MenuIconsList[pf.PorFileMenuRList[1].icon];
+            Rectangle mr = pf.MenuIconsList[pf.ProFileMenuRList[1].icon];
             Assert.NotNull(ImageHelper.GetImageFromImageFile(pf.MenuIconsImage, mr.X, mr.Y, mr.Width, mr.Height));
             Assert.Null(ImageHelper.GetImageFromImageFile(pf.ProfileIconsImage, pf.ProfileIconsImage.Width - 10, 0, 24, 24));
         }

@@ -16,7 +16,7 @@ namespace VideoConVerterApp.Tests
         static PlayListItem Item(int typeId, View view = View.Original, int cropW = 0, int cropH = 0)
         {
             TestApp.Run(() => { }); // the program started: it loads the profiles
-            Assert.True(TestApp.WaitFor(() => ConverterManager.ConvertProFile.PorFileSubRList.Count == 5));
+            Assert.True(TestApp.WaitFor(() => ConverterManager.ConvertProFile.ProFileSubRList.Count == 5));
             return TestApp.Run(() =>
             {
                 PlayListItem item = new PlayListItem();
@@ -76,7 +76,7 @@ namespace VideoConVerterApp.Tests
         public void ACustomDefaultSizeIsTheCroppedPicturesSize()
         {
             Item(1);
-            List<ProFile.TagConfigItem> settings = ConverterManager.ConvertProFile.PorFileSubRList.Find(p => p.Id == 1).CusConfigList;
+            List<ProFile.TagConfigItem> settings = ConverterManager.ConvertProFile.ProFileSubRList.Find(p => p.Id == 1).CusConfigList;
             int s = settings.FindIndex(c => c.name == "s");
             ProFile.TagConfigItem size = settings[s];
             settings[s] = new ProFile.TagConfigItem { name = "s", defaultValue = size.ListItems.FindIndex(i => i.StrValue == "Custom").ToString(), ListItems = size.ListItems };
