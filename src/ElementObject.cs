@@ -64,7 +64,7 @@ namespace VideoConVerterApp
         private RElement ElementLIAudioStreamPic;    //PlayListView音频选择图片       
         private RElement BackgroundImage;            //PlayListView背景图
         private int ElementLineSpacing;              //PlayListView行间距
-        private int ElementColumnSpancing;           //PlayListView列间距
+        private int ElementColumnSpacing;            //PlayListView列间距
         private string BackColor;                    //背景颜色
         private string SelectedItemBackColor;        //选中的背景颜色
         #endregion
@@ -88,7 +88,7 @@ namespace VideoConVerterApp
         }
         private RElementFont ElementFont;            //字体
 
-        private bool ElementVisable;                 //是否显示
+        private bool ElementVisible;                 //是否显示
         private bool ElementEnable;                  //是否激活
 
         private int PicGetTag;                       //图片取得的方式标志
@@ -104,7 +104,7 @@ namespace VideoConVerterApp
         private const int EMouseHover = 1;           //鼠标覆盖
         private const int EMouseDown = 2;            //鼠标点下
         private const int EDisabled = 3;             //不可选
-        private RElement ParElementDefult = new RElement()
+        private RElement ParElementDefault = new RElement()
         {
             left = 0,
             Top = 0,
@@ -112,10 +112,10 @@ namespace VideoConVerterApp
             Width = 0
         };
         private const int BtnShowStatCount = 4;      //状态图片个数（正常状态、鼠标覆盖、鼠标点下、不可选）
-        private const string LangNameTital = "I18n_";//语言标头   
+        private const string LangNameTitle = "I18n_";//语言标头   
 
         #region ---自定义的变量---
-        private int ElementTITtileL = -1;
+        private int ElementTITitleL = -1;
         private int ElementTIStartL = -1;
         private int ElementTIEndL = -1;
         private int ElementTILengthL = -1;
@@ -156,10 +156,9 @@ namespace VideoConVerterApp
         private bool ChangeFrm()
         {
             if (!LoadXmlPro()) return false;
-            int ConCount = this.targetForm.Controls.Count;
             foreach (Control ct in this.targetForm.Controls)
             {
-                SetConSkinPro(ct, ParElementDefult);
+                SetConSkinPro(ct, ParElementDefault);
             }
             return true;
         }
@@ -185,7 +184,7 @@ namespace VideoConVerterApp
                         PicPathStr[i] = thisXmlDirPath + xl.GetAttribute("path");
                         if (Id == 2 && langName != "")
                         {
-                            PicPathStr[i] = thisXmlDirPath + @LangNameTital + langName + "." + xl.GetAttribute("Type");
+                            PicPathStr[i] = thisXmlDirPath + LangNameTitle + langName + "." + xl.GetAttribute("Type");
                         }
                     }
                 }
@@ -209,7 +208,7 @@ namespace VideoConVerterApp
             }
         }
 
-        private void SetConSkinPro(Control control, RElement ParElementDefult)
+        private void SetConSkinPro(Control control, RElement ParElementDefault)
         {
             XmlNode SelN = GetSelXmlN(control.Name);
             if (SelN == null) return;
@@ -222,7 +221,7 @@ namespace VideoConVerterApp
                 control.Top = ElementPos.Top;
             }
             control.Enabled = ElementEnable;
-            if (control.Visible != ElementVisable) control.Visible = ElementVisable;
+            if (control.Visible != ElementVisible) control.Visible = ElementVisible;
             SetConFontPro(control);
             if (control is PictureBox)
             {
@@ -236,7 +235,7 @@ namespace VideoConVerterApp
                 Pan.BackgroundImage = GetPicBmpT(BackgroundImage);
                 for (int iConPan = 0; iConPan <= Pan.Controls.Count - 1; iConPan++)
                 {
-                    SetConSkinPro(Pan.Controls[iConPan], ParElementDefult);
+                    SetConSkinPro(Pan.Controls[iConPan], ParElementDefault);
                 }
             }
             else if (control is XuImageButton)
@@ -336,7 +335,7 @@ namespace VideoConVerterApp
             {
                 PlayListView MyPLV = (PlayListView)control;
                 MyPLV.ElementLineSpacing = ElementLineSpacing;
-                MyPLV.ElementColumnSpancing = ElementColumnSpancing;
+                MyPLV.ElementColumnSpacing = ElementColumnSpacing;
                 MyPLV.BackgroundImage = GetPicBmpT(BackgroundImage);
                 MyPLV.ListItemsBackImage = (Bitmap)GetPicBmpT(ElementLIBack);
                 MyPLV.ListItemsThumbnailVideo = (Bitmap)GetPicBmpT(ElementLIThumbnailVideo);
@@ -388,14 +387,14 @@ namespace VideoConVerterApp
             }
             else if (control is TrimListView)
             {
-                TrimListView MyPLV = control as TrimListView;
-                if (!String.IsNullOrEmpty(this.BackColor)) MyPLV.BackColor = System.Drawing.ColorTranslator.FromHtml(this.BackColor);
-                if (!String.IsNullOrEmpty(this.SelectedItemBackColor)) MyPLV.SelectedItemColor = System.Drawing.ColorTranslator.FromHtml(this.SelectedItemBackColor);
+                TrimListView MyTLV = control as TrimListView;
+                if (!String.IsNullOrEmpty(this.BackColor)) MyTLV.BackColor = System.Drawing.ColorTranslator.FromHtml(this.BackColor);
+                if (!String.IsNullOrEmpty(this.SelectedItemBackColor)) MyTLV.SelectedItemColor = System.Drawing.ColorTranslator.FromHtml(this.SelectedItemBackColor);
                 #region ---自定义的变量---
-                MyPLV.ElementTITtileL = ElementTITtileL;
-                MyPLV.ElementTIStartL = ElementTIStartL;
-                MyPLV.ElementTIEndL = ElementTIEndL;
-                MyPLV.ElementTILengthL = ElementTILengthL;
+                MyTLV.ElementTITitleL = ElementTITitleL;
+                MyTLV.ElementTIStartL = ElementTIStartL;
+                MyTLV.ElementTIEndL = ElementTIEndL;
+                MyTLV.ElementTILengthL = ElementTILengthL;
                 #endregion
             }
             else if (control is DRMImageList)
@@ -436,7 +435,7 @@ namespace VideoConVerterApp
                 {
                     case "Enabled": ElementEnable = Convert.ToBoolean(items.InnerText); break;
                     case "ShowCaption": ElementShowCaption = Convert.ToBoolean(items.InnerText); break;
-                    case "Visible": ElementVisable = Convert.ToBoolean(items.InnerText); break;
+                    case "Visible": ElementVisible = Convert.ToBoolean(items.InnerText); break;
                     case "PicName": ElementPicType = Convert.ToInt32(items.InnerText); break;
                     case "PicGetTag": PicGetTag = Convert.ToInt32(items.InnerText); break;
                     case "Left": ElementPos.left = Convert.ToInt32(items.InnerText); break;
@@ -654,7 +653,7 @@ namespace VideoConVerterApp
                         BackgroundImage.Height = Convert.ToInt32(spb[3]);
                         break;
                     case "ElementLineSpacing": ElementLineSpacing = Convert.ToInt32(items.InnerText); break;
-                    case "ElementColumnSpancing": ElementColumnSpancing = Convert.ToInt32(items.InnerText); break;
+                    case "ElementColumnSpancing": ElementColumnSpacing = Convert.ToInt32(items.InnerText); break;
                     case "ElementLIUp":
                         spb = items.InnerText.Split(new char[] { ',' });
                         ElementLIUp.left = Convert.ToInt32(spb[0]);
@@ -700,7 +699,7 @@ namespace VideoConVerterApp
                     case "BackColor": BackColor = items.InnerText; break;
                     case "SelectedItemBackColor": SelectedItemBackColor = items.InnerText; break;
                     #region ---自定义的节点---
-                    case "ElementTITtileL": ElementTITtileL = Convert.ToInt32(items.InnerText); break;
+                    case "ElementTITtileL": ElementTITitleL = Convert.ToInt32(items.InnerText); break;
                     case "ElementTIStartL": ElementTIStartL = Convert.ToInt32(items.InnerText); break;
                     case "ElementTIEndL": ElementTIEndL = Convert.ToInt32(items.InnerText); break;
                     case "ElementTILengthL": ElementTILengthL = Convert.ToInt32(items.InnerText); break;
@@ -736,7 +735,7 @@ namespace VideoConVerterApp
         {
             if (p)
             {
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < PicPathStr.Length; i++)
                 {
                     PicPathStr[i] = "\0";
                 }
@@ -756,7 +755,7 @@ namespace VideoConVerterApp
                 this.ElementStyle.SelectColor = Color.Black;
                 this.ElementStyle.GridLineColor = Color.Black;
                 this.ElementStyle.StyleId = 0;
-                this.ElementVisable = false;
+                this.ElementVisible = false;
                 this.ElementEnable = false;
                 this.ElementShowCaption = false;
                 this.ElementPicType = 0;
@@ -788,39 +787,39 @@ namespace VideoConVerterApp
         /// <summary>
         /// 按钮状态图、滚动条图
         /// </summary>
-        /// <param name="ENormal">状态，0：正常，1：鼠标覆盖，2：鼠标按下，3：不可选中</param>
+        /// <param name="EState">状态，0：正常，1：鼠标覆盖，2：鼠标按下，3：不可选中</param>
         /// <param name="Eimage">该状态图片的坐标</param>
         /// <returns></returns>
-        private Bitmap GetPicBmp(int ENormal, RElement Eimage)
+        private Bitmap GetPicBmp(int EState, RElement Eimage)
         {
             Bitmap SourceBitmap = PicArray[ElementPicType - 1];
-            int Dpie = 0;
+            int StateSize = 0;
             if (Convert.ToBoolean(PicGetTag))
             {
-                if (Eimage.Height % 4 == 0)
+                if (Eimage.Height % BtnShowStatCount == 0)
                 {
-                    Dpie = Eimage.Height / 4;
+                    StateSize = Eimage.Height / BtnShowStatCount;
                 }
                 else
                 {
-                    Dpie = ElementPos.Height;
+                    StateSize = ElementPos.Height;
                 }
                 Bitmap TempPicB;
-                KiCut(out TempPicB, SourceBitmap, Eimage.left, Eimage.Top + ENormal * Dpie, Eimage.Width, Dpie);
+                KiCut(out TempPicB, SourceBitmap, Eimage.left, Eimage.Top + EState * StateSize, Eimage.Width, StateSize);
                 return TempPicB;
             }
             else
             {
-                if (Eimage.Width % 4 == 0)
+                if (Eimage.Width % BtnShowStatCount == 0)
                 {
-                    Dpie = Eimage.Width / 4;
+                    StateSize = Eimage.Width / BtnShowStatCount;
                 }
                 else
                 {
-                    Dpie = ElementPos.Width;
+                    StateSize = ElementPos.Width;
                 }
                 Bitmap TempPicB;
-                KiCut(out TempPicB, SourceBitmap, Eimage.left + ENormal * Dpie, Eimage.Top, Dpie, Eimage.Height);
+                KiCut(out TempPicB, SourceBitmap, Eimage.left + EState * StateSize, Eimage.Top, StateSize, Eimage.Height);
                 return TempPicB;
             }
         }

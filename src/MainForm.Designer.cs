@@ -916,7 +916,7 @@ namespace VideoConVerterApp
             playListView.AutoScroll = true;
             playListView.BackColor = System.Drawing.SystemColors.ActiveBorder;
             playListView.ContextMenuStrip = this.EditConMenu;
-            playListView.ElementColumnSpancing = 7;
+            playListView.ElementColumnSpacing = 7;
             playListView.ElementLineSpacing = 1;
             playListView.ListItemsAudioInfoImage = null;
             playListView.ListItemsAudioStreamBtnImage = null;

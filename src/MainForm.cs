@@ -1187,8 +1187,8 @@ namespace VideoConVerterApp
                     playListView.Controls.Clear();
                     PlayListItem mergeItem = new PlayListItem();
                     int y = playListView.ElementLineSpacing - playListView.VerticalScroll.Value;
-                    mergeItem.Location = new Point(playListView.ElementColumnSpancing, y);
-                    mergeItem.Width = playListView.Width - playListView.ElementColumnSpancing * 2;
+                    mergeItem.Location = new Point(playListView.ElementColumnSpacing, y);
+                    mergeItem.Width = playListView.Width - playListView.ElementColumnSpacing * 2;
                     mergeItem.VideoOutName = "Merge Video";
                     mergeItem.ConverterTypeId = _itemsTempConverter[0].ConverterTypeId;
                     playListView.Controls.Add(mergeItem);

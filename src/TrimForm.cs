@@ -840,7 +840,7 @@ namespace VideoConVerterApp
             this.TrimItemsListView.ElementTIEndL = 0;
             this.TrimItemsListView.ElementTILengthL = 0;
             this.TrimItemsListView.ElementTIStartL = 0;
-            this.TrimItemsListView.ElementTITtileL = 0;
+            this.TrimItemsListView.ElementTITitleL = 0;
             this.TrimItemsListView.ItemHeight = 18;
             this.TrimItemsListView.Location = new System.Drawing.Point(188, 411);
             this.TrimItemsListView.MediaLength = 0;

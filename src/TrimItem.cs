@@ -268,9 +268,9 @@ namespace VideoConVerterApp
         private void TrimItem_ParentChanged(object sender, EventArgs e)
         {
             TrimListView p = this.Parent as TrimListView;
-            if (p != null && p.ElementTITtileL != -1 && p.ElementTIStartL != -1 && p.ElementTIEndL != -1 && p.ElementTILengthL != -1)
+            if (p != null && p.ElementTITitleL != -1 && p.ElementTIStartL != -1 && p.ElementTIEndL != -1 && p.ElementTILengthL != -1)
             {
-                _nameWidth = p.ElementTIStartL - p.ElementTITtileL;
+                _nameWidth = p.ElementTIStartL - p.ElementTITitleL;
                 _startWidth = p.ElementTIEndL - p.ElementTIStartL;
                 _endWidth = p.ElementTILengthL - p.ElementTIEndL;
                 _lengthWidth = this.Width - p.ElementTILengthL;
@@ -329,7 +329,7 @@ namespace VideoConVerterApp
             TrimListView p = this.Parent as TrimListView;
             if (_isSetColWidth)
             {
-                ShowNameLab.Left = (_nameWidth - ShowNameLab.Width) / 2 + p.ElementTITtileL;
+                ShowNameLab.Left = (_nameWidth - ShowNameLab.Width) / 2 + p.ElementTITitleL;
                 this.ShowStartTimeLab.Left = (_startWidth - ShowStartTimeLab.Width) / 2 + p.ElementTIStartL;
                 this.ShowEndTimeLab.Left = (_endWidth - ShowEndTimeLab.Width) / 2 + p.ElementTIEndL;
                 this.ShowTimeLengthLab.Left = (_lengthWidth - ShowTimeLengthLab.Width) / 2 + p.ElementTILengthL;

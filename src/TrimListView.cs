@@ -15,7 +15,7 @@ namespace VideoConVerterApp
         private List<TrimItem> _items = new List<TrimItem>();
         private TrimItem _selectedItem;
 
-        public int ElementTITtileL { get; set; }
+        public int ElementTITitleL { get; set; }
         public int ElementTIStartL { get; set; }
         public int ElementTIEndL { get; set; }
         public int ElementTILengthL { get; set; }

@@ -71,7 +71,7 @@ namespace VideoConVerterApp.CustContrls
         private int _itemsWidth_scrollHide;
         private int _elementLineSpacing = 2;
 
-        private int _elementColumnSpancing = 2;
+        private int _elementColumnSpacing = 2;
 
         public Bitmap ListItemsBackImage { get; set; }
         public Bitmap ListItemsAudioStreamImage { get; set; }
@@ -108,12 +108,12 @@ namespace VideoConVerterApp.CustContrls
             set { _elementLineSpacing = value; }
         }
 
-        public int ElementColumnSpancing
+        public int ElementColumnSpacing
         {
-            get { return _elementColumnSpancing; }
+            get { return _elementColumnSpacing; }
             set
             {
-                _elementColumnSpancing = value;
+                _elementColumnSpacing = value;
                 PlayListView_Resize(this, EventArgs.Empty);
             }
         }
@@ -261,8 +261,8 @@ namespace VideoConVerterApp.CustContrls
 
         private void PlayListView_Resize(object sender, EventArgs e)
         {
-            _itemsWidth_scrollVisible = this.Width - ElementColumnSpancing*2 - _scrollWidth;
-            _itemsWidth_scrollHide = this.Width - ElementColumnSpancing*2;
+            _itemsWidth_scrollVisible = this.Width - ElementColumnSpacing*2 - _scrollWidth;
+            _itemsWidth_scrollHide = this.Width - ElementColumnSpacing*2;
         }
 
         private void SetItemAudioStreams(PlayListItem listItem)
@@ -294,9 +294,9 @@ namespace VideoConVerterApp.CustContrls
             }
 
             int top = index * (liItem.Height + ElementLineSpacing) + ElementLineSpacing - VerticalScroll.Value;
-            liItem.Location = new Point(ElementColumnSpancing,
+            liItem.Location = new Point(ElementColumnSpacing,
                  top);
-            liItem.Width = VerticalScroll.Visible ? this.Width - ElementColumnSpancing * 2 - _scrollWidth : this.Width - ElementColumnSpancing * 2;
+            liItem.Width = VerticalScroll.Visible ? this.Width - ElementColumnSpacing * 2 - _scrollWidth : this.Width - ElementColumnSpacing * 2;
             MediaInfo info = (MediaInfo)Marshal.PtrToStructure(PFileInfo, typeof(MediaInfo));
             MediaItem mediaItem = new MediaItem();
             mediaItem.FileName = fileName;
@@ -348,9 +348,9 @@ namespace VideoConVerterApp.CustContrls
             }
 
             int top = index * (pli.Height + ElementLineSpacing) + ElementLineSpacing - VerticalScroll.Value;
-            pli.Location = new Point(ElementColumnSpancing,
+            pli.Location = new Point(ElementColumnSpacing,
                  top);
-            pli.Width = VerticalScroll.Visible ? this.Width - ElementColumnSpancing * 2 - _scrollWidth : this.Width - ElementColumnSpancing * 2;
+            pli.Width = VerticalScroll.Visible ? this.Width - ElementColumnSpacing * 2 - _scrollWidth : this.Width - ElementColumnSpacing * 2;
             pli.VideoOutName = pli.VideoOutName;   //出名重写设置
             pli.ItemConfigInfo.MediaItemInfoChanged += (senderInfo, eInfo) =>
             {
