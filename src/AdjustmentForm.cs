@@ -298,8 +298,8 @@ namespace VideoConVerterApp
             // 
             // EffectSaturation_Track
             // 
-            this.EffectSaturation_Track.AlwayChangeValue = true;
-            this.EffectSaturation_Track.AlwayShowProgressBtn = true;
+            this.EffectSaturation_Track.AlwaysChangeValue = true;
+            this.EffectSaturation_Track.AlwaysShowProgressBtn = true;
             this.EffectSaturation_Track.BackColor = SystemColors.ActiveCaption;
             this.EffectSaturation_Track.CanChangeProgressByMouse = true;
             this.EffectSaturation_Track.ElementOffset_X = 6;
@@ -323,8 +323,8 @@ namespace VideoConVerterApp
             // 
             // EffectContrast_Track
             // 
-            this.EffectContrast_Track.AlwayChangeValue = true;
-            this.EffectContrast_Track.AlwayShowProgressBtn = true;
+            this.EffectContrast_Track.AlwaysChangeValue = true;
+            this.EffectContrast_Track.AlwaysShowProgressBtn = true;
             this.EffectContrast_Track.BackColor = SystemColors.ActiveCaption;
             this.EffectContrast_Track.CanChangeProgressByMouse = true;
             this.EffectContrast_Track.ElementOffset_X = 6;
@@ -348,8 +348,8 @@ namespace VideoConVerterApp
             // 
             // EffectBright_Track
             // 
-            this.EffectBright_Track.AlwayChangeValue = true;
-            this.EffectBright_Track.AlwayShowProgressBtn = true;
+            this.EffectBright_Track.AlwaysChangeValue = true;
+            this.EffectBright_Track.AlwaysShowProgressBtn = true;
             this.EffectBright_Track.BackColor = SystemColors.ActiveCaption;
             this.EffectBright_Track.CanChangeProgressByMouse = true;
             this.EffectBright_Track.ElementOffset_X = 6;
@@ -498,8 +498,8 @@ namespace VideoConVerterApp
             // 
             // VideoTrack_TBar
             // 
-            this.VideoTrack_TBar.AlwayChangeValue = false;
-            this.VideoTrack_TBar.AlwayShowProgressBtn = false;
+            this.VideoTrack_TBar.AlwaysChangeValue = false;
+            this.VideoTrack_TBar.AlwaysShowProgressBtn = false;
             this.VideoTrack_TBar.BackColor = SystemColors.ActiveCaption;
             this.VideoTrack_TBar.CanChangeProgressByMouse = true;
             this.VideoTrack_TBar.ElementOffset_X = 6;
@@ -1042,13 +1042,13 @@ namespace VideoConVerterApp
 
             //如果标题超过限制长度就放入...
             Graphics g = this.CreateGraphics();
-            int erornum = 0;
-            while (g.MeasureString(this.TitleLab.Text.Substring(0, this.TitleLab.Text.Length - erornum), this.TitleLab.Font).Width > 130)
+            int removeLength = 0;
+            while (g.MeasureString(this.TitleLab.Text.Substring(0, this.TitleLab.Text.Length - removeLength), this.TitleLab.Font).Width > 130)
             {
-                erornum++;
+                removeLength++;
             }
             g.Dispose();
-            this.TitleLab.Text = this.TitleLab.Text.Substring(0, this.TitleLab.Text.Length - erornum) + (erornum > 0 ? ".." : "");
+            this.TitleLab.Text = this.TitleLab.Text.Substring(0, this.TitleLab.Text.Length - removeLength) + (removeLength > 0 ? ".." : "");
         }
 
         private void SetEditData(MediaItem mediaItemTemp)
@@ -1241,7 +1241,7 @@ namespace VideoConVerterApp
         {
             MediaItem temp = _itemOptions[ImgPreList.SelectedIndex];
 
-            MediaItem itemTemp = VideoPlay.VideoPlayer.GetPlayStule();
+            MediaItem itemTemp = VideoPlay.VideoPlayer.GetPlayStyle();
             _notNumValueChanged = true;
             temp.CropX = itemTemp.CropX;
             temp.CropY = itemTemp.CropY;

@@ -14,7 +14,7 @@ namespace VideoConVerterApp
 
         #region 媒体播放
         [DllImport("VideoConverterDLL.dll", EntryPoint = "VideoConverter_Render", CallingConvention = CallingConvention.StdCall)]
-        public static extern int VideoPlayer(IntPtr items,IntPtr hParent,int mWindowWidth,int mWindowHeight,int iCount,IntPtr hCorpParent,int mCropWindowWidth,int mCropWindowHeight);
+        public static extern int VideoPlayer(IntPtr items,IntPtr hParent,int mWindowWidth,int mWindowHeight,int iCount,IntPtr hCropParent,int mCropWindowWidth,int mCropWindowHeight);
         [DllImport("VideoConverterDLL.dll", EntryPoint = "VideoConverter_Pause", CallingConvention = CallingConvention.StdCall)]
         public static extern int VideoPause();
         [DllImport("VideoConverterDLL.dll", EntryPoint = "VideoConverter_Resume", CallingConvention = CallingConvention.StdCall)]
@@ -38,13 +38,13 @@ namespace VideoConVerterApp
         [DllImport("VideoConverterDLL.dll", EntryPoint = "VideoConverter_Convert", CallingConvention = CallingConvention.StdCall)]
         public static extern int StartConvert(IntPtr mediaItems, Int32 count, IntPtr convertOption, IntPtr hRendParent, int C_rendWidth, int C_rendHeight, IntPtr hMsg);
         [DllImport("VideoConverterDLL.dll", EntryPoint = "VideoConverter_SetMsgHWND", CallingConvention = CallingConvention.StdCall)]
-        public static extern void SetMessageHwind(IntPtr hMsgWind);
+        public static extern void SetMessageHwnd(IntPtr hMsgWnd);
         
         [DllImport("VideoConverterDLL.dll", EntryPoint = "VideoConverter_Abort", CallingConvention = CallingConvention.StdCall)]
         public static extern int AbortVideo();
 
         [DllImport("VideoConverterDLL.dll", EntryPoint = "VideoConverter_Destory", CallingConvention = CallingConvention.StdCall)]
-        public static extern void Destory();
+        public static extern void Destroy();
         
 
         [DllImport("User32.dll")]

@@ -40,7 +40,7 @@ namespace VideoConVerterApp
             this.aboutToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.addFIlesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addFilesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.trimToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.splitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
@@ -61,7 +61,7 @@ namespace VideoConVerterApp
             this.EditMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SplitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.prepertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.propertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ConverterToLab = new System.Windows.Forms.Label();
             this.PlayerTimeLab = new System.Windows.Forms.Label();
             this.TutorialImg = new System.Windows.Forms.PictureBox();
@@ -172,7 +172,7 @@ namespace VideoConVerterApp
             // editToolStripMenuItem
             // 
             this.editToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.addFIlesToolStripMenuItem,
+            this.addFilesToolStripMenuItem,
             this.trimToolStripMenuItem,
             this.splitToolStripMenuItem,
             this.editToolStripMenuItem1});
@@ -187,12 +187,12 @@ namespace VideoConVerterApp
             this.optionsToolStripMenuItem.Text = "Options";
             this.optionsToolStripMenuItem.Click += new System.EventHandler(this.optionsToolStripMenuItem_Click);
             // 
-            // addFIlesToolStripMenuItem
+            // addFilesToolStripMenuItem
             // 
-            this.addFIlesToolStripMenuItem.Name = "addFIlesToolStripMenuItem";
-            this.addFIlesToolStripMenuItem.Size = new System.Drawing.Size(133, 22);
-            this.addFIlesToolStripMenuItem.Text = "Add Files ";
-            this.addFIlesToolStripMenuItem.Click += new System.EventHandler(this.AddFileBtn_Click);
+            this.addFilesToolStripMenuItem.Name = "addFilesToolStripMenuItem";
+            this.addFilesToolStripMenuItem.Size = new System.Drawing.Size(133, 22);
+            this.addFilesToolStripMenuItem.Text = "Add Files ";
+            this.addFilesToolStripMenuItem.Click += new System.EventHandler(this.AddFileBtn_Click);
             // 
             // trimToolStripMenuItem
             // 
@@ -247,7 +247,7 @@ namespace VideoConVerterApp
             this.TitleLab.TabIndex = 133;
             this.TitleLab.Text = "TitleLab";
             this.TitleLab.Visible = false;
-            this.TitleLab.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainImag_MouseDown);
+            this.TitleLab.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainImage_MouseDown);
             // 
             // OutPathLab
             // 
@@ -292,7 +292,7 @@ namespace VideoConVerterApp
             this.EditMenuItem,
             this.SplitMenuItem,
             this.toolStripSeparator2,
-            this.prepertiesToolStripMenuItem});
+            this.propertiesToolStripMenuItem});
             this.EditConMenu.Name = "EditConMenu";
             this.EditConMenu.Size = new System.Drawing.Size(136, 148);
             // 
@@ -344,12 +344,12 @@ namespace VideoConVerterApp
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(132, 6);
             // 
-            // prepertiesToolStripMenuItem
+            // propertiesToolStripMenuItem
             // 
-            this.prepertiesToolStripMenuItem.Name = "prepertiesToolStripMenuItem";
-            this.prepertiesToolStripMenuItem.Size = new System.Drawing.Size(135, 22);
-            this.prepertiesToolStripMenuItem.Text = "Preperties";
-            this.prepertiesToolStripMenuItem.Click += new System.EventHandler(this.prepertiesToolStripMenuItem_Click);
+            this.propertiesToolStripMenuItem.Name = "propertiesToolStripMenuItem";
+            this.propertiesToolStripMenuItem.Size = new System.Drawing.Size(135, 22);
+            this.propertiesToolStripMenuItem.Text = "Preperties";
+            this.propertiesToolStripMenuItem.Click += new System.EventHandler(this.propertiesToolStripMenuItem_Click);
             // 
             // ConverterToLab
             // 
@@ -380,7 +380,7 @@ namespace VideoConVerterApp
             this.TutorialImg.TabStop = false;
             this.TutorialImg.DragDrop += new System.Windows.Forms.DragEventHandler(this.playListView_DragDrop);
             this.TutorialImg.DragEnter += new System.Windows.Forms.DragEventHandler(this.playListView_DragEnter);
-            this.TutorialImg.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainImag_MouseDown);
+            this.TutorialImg.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainImage_MouseDown);
             // 
             // MainImage
             // 
@@ -390,7 +390,7 @@ namespace VideoConVerterApp
             this.MainImage.Size = new System.Drawing.Size(121, 30);
             this.MainImage.TabIndex = 0;
             this.MainImage.TabStop = false;
-            this.MainImage.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainImag_MouseDown);
+            this.MainImage.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainImage_MouseDown);
             // 
             // PlayingFileNameLab
             // 
@@ -504,8 +504,8 @@ namespace VideoConVerterApp
             // 
             // play_Bar
             // 
-            this.play_Bar.AlwayChangeValue = false;
-            this.play_Bar.AlwayShowProgressBtn = false;
+            this.play_Bar.AlwaysChangeValue = false;
+            this.play_Bar.AlwaysShowProgressBtn = false;
             this.play_Bar.BackColor = System.Drawing.Color.Transparent;
             this.play_Bar.CanChangeProgressByMouse = true;
             this.play_Bar.ElementOffset_X = 7;
@@ -1049,7 +1049,7 @@ namespace VideoConVerterApp
         private System.Windows.Forms.ToolStripMenuItem deleteToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteAllToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
-        private System.Windows.Forms.ToolStripMenuItem prepertiesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem propertiesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ClipMenuItem;
         private System.Windows.Forms.ToolStripMenuItem EditMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
@@ -1064,10 +1064,10 @@ namespace VideoConVerterApp
         private System.Windows.Forms.Panel mergeFilesCheckPanel;
         private System.Windows.Forms.ToolStripMenuItem SplitMenuItem;
         public  VideoConVerterApp.CustContrls.PlayListView playListView;
-        private System.Collections.Generic.List<string> erroyFiles = new System.Collections.Generic.List<string>();
+        private System.Collections.Generic.List<string> errorFiles = new System.Collections.Generic.List<string>();
         private XuImageButton StopConvertAllBtn;
         private System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem addFIlesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addFilesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem trimToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem splitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem1;

@@ -484,7 +484,7 @@ namespace VideoConVerterApp
             }
         }
 
-        private void MainImag_MouseDown(object sender, MouseEventArgs e)
+        private void MainImage_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)//标题栏拖动
             {
@@ -557,18 +557,18 @@ namespace VideoConVerterApp
                         IntPtr pMediaInfo = IntPtr.Zero;
                         string NewFileName = TrimString(fileName, System.Text.Encoding.Unicode.GetByteCount(fileName));
                         IntPtr pNativeString = Marshal.StringToHGlobalUni(NewFileName);
-                        IntPtr pMediaInfoThunbnailTemp = Marshal.StringToHGlobalUni(tempfolder);
+                        IntPtr pMediaInfoThumbnailTemp = Marshal.StringToHGlobalUni(tempfolder);
                         int hr = -1;
                         if (!VideoPlay.IsVideo(NewFileName))
                         {
-                            hr = FuncDLL.GetMediaInfo(pNativeString, pMediaInfoThunbnailTemp, out pMediaInfo, 1);
+                            hr = FuncDLL.GetMediaInfo(pNativeString, pMediaInfoThumbnailTemp, out pMediaInfo, 1);
                         }
                         else
                         {
-                            hr = FuncDLL.GetMediaInfo(pNativeString, pMediaInfoThunbnailTemp, out pMediaInfo, 0);
+                            hr = FuncDLL.GetMediaInfo(pNativeString, pMediaInfoThumbnailTemp, out pMediaInfo, 0);
                         }
                         Marshal.FreeHGlobal(pNativeString);
-                        Marshal.FreeHGlobal(pMediaInfoThunbnailTemp);
+                        Marshal.FreeHGlobal(pMediaInfoThumbnailTemp);
                         if (hr == 0)
                         {
                             if (this.InvokeRequired)
@@ -771,14 +771,14 @@ namespace VideoConVerterApp
                 LastConvertOptionChanged();
                 PlayBtn.Enabled = true;
                 ConverterTypeBtn.Enabled = true;
-                prepertiesToolStripMenuItem.Enabled = true;
+                propertiesToolStripMenuItem.Enabled = true;
                 OptionBtn.Enabled = true;
                    
             }
             else
             {
                 PlayBtn.Enabled = false;
-                prepertiesToolStripMenuItem.Enabled = false;
+                propertiesToolStripMenuItem.Enabled = false;
                 ConverterTypeBtn.Enabled = false;
                 OptionBtn.Enabled = false;
             }
@@ -994,7 +994,7 @@ namespace VideoConVerterApp
                                    subItem.ThumbnailImagePath = newImg;
                                 playListView.AddItem(subItem);
                                 subItem.ItemConfigInfo.ConvertOptionInfo = playListView.ItemsList[i].ItemConfigInfo.ConvertOptionInfo;
-                                subItem.ItemConfigInfo.FrameRateSected = playListView.ItemsList[i].ItemConfigInfo.FrameRateSected;
+                                subItem.ItemConfigInfo.FrameRateSelected = playListView.ItemsList[i].ItemConfigInfo.FrameRateSelected;
                             }
                             else
                             {
@@ -1064,10 +1064,10 @@ namespace VideoConVerterApp
             IntPtr pMediaInfo = IntPtr.Zero;
             StructDLL.MediaItem mediaItem = item.ItemConfigInfo.MediaItemInfo;
             IntPtr pNativeString = Marshal.StringToHGlobalUni(mediaItem.FileName);
-            IntPtr pMediaInfoThunbnailTemp = Marshal.StringToHGlobalUni(newFile);
-            int hr = FuncDLL.GetMediaInfoImg(pNativeString, pMediaInfoThunbnailTemp, out pMediaInfo, item.ItemConfigInfo.MediaItemInfo.MediaStartPos + (1000 * 1000));
+            IntPtr pMediaInfoThumbnailTemp = Marshal.StringToHGlobalUni(newFile);
+            int hr = FuncDLL.GetMediaInfoImg(pNativeString, pMediaInfoThumbnailTemp, out pMediaInfo, item.ItemConfigInfo.MediaItemInfo.MediaStartPos + (1000 * 1000));
             Marshal.FreeHGlobal(pNativeString);
-            Marshal.FreeHGlobal(pMediaInfoThunbnailTemp);
+            Marshal.FreeHGlobal(pMediaInfoThumbnailTemp);
             if (hr == 0)
             {
                 return newFile;
@@ -1115,7 +1115,7 @@ namespace VideoConVerterApp
             }
         #endregion
 
-        private void prepertiesToolStripMenuItem_Click(object sender, EventArgs e)
+        private void propertiesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PropertForm pf = new PropertForm();
             pf.mainForm = this;
@@ -1140,7 +1140,7 @@ namespace VideoConVerterApp
         }
 
         //缩略图改变预设值
-        void playListView_ThumImageChange(object sender, EventArgs e)
+        void playListView_ThumbImageChange(object sender, EventArgs e)
         {
             PlayListItem _new = (PlayListItem)sender;
             ProjectInfoManger.SysSetInfo.SysUserSetInfo.VideTypeId = _new.ConverterTypeId;
@@ -1200,7 +1200,7 @@ namespace VideoConVerterApp
                 this.SelPahtBtn.Enabled = false;
                 this.StartConverterBtn.Enabled = false;
 
-                this.addFIlesToolStripMenuItem.Enabled = this.AddFileBtn.Enabled = false;
+                this.addFilesToolStripMenuItem.Enabled = this.AddFileBtn.Enabled = false;
 
                 this.trimToolStripMenuItem.Enabled = this.ClipMenuItem.Enabled = this.TrimBtn.Enabled = false;
                 this.splitToolStripMenuItem.Enabled = this.SplitMenuItem.Enabled = this.SplitBtn.Enabled = false;
@@ -1263,7 +1263,7 @@ namespace VideoConVerterApp
                 registToolStripMenuItem.Enabled = Regist_Btn.Enabled = true;
                 editToolStripMenuItem.Enabled = true;
                 this.mergeFilesCheck.Visible = true;
-                addFIlesToolStripMenuItem.Enabled = AddFileBtn.Enabled = true;
+                addFilesToolStripMenuItem.Enabled = AddFileBtn.Enabled = true;
                 StopConvertAllBtn.Visible = false;
                 playListView.SelectedItem = pliConvert;
                 this.playListView_ControlChanged(playListView, null);
@@ -1298,7 +1298,7 @@ namespace VideoConVerterApp
                             StructDLL.ConvertOption convertOption = playListView.SelectedItem.ItemConfigInfo.ConvertOptionInfo;
                             convertOption.outfile = item.ItemConfigInfo.ConvertOptionInfo.outfile;
                             convertOption.m_SplitTime = item.ItemConfigInfo.ConvertOptionInfo.m_SplitTime;
-                            item.ItemConfigInfo.FrameRateSected = playListView.SelectedItem.ItemConfigInfo.FrameRateSected;
+                            item.ItemConfigInfo.FrameRateSelected = playListView.SelectedItem.ItemConfigInfo.FrameRateSelected;
                             item.ItemConfigInfo.ConvertOptionInfo = convertOption;
                         }
                     }

@@ -182,23 +182,23 @@ namespace VideoConVerterApp
                 }
 
 
-                IntPtr editHwind;
+                IntPtr editHwnd;
                 int editW = 0;
                 int editH = 0;
 
                 if (pan2 == null)
                 {
-                    editHwind = IntPtr.Zero;
+                    editHwnd = IntPtr.Zero;
                     editW = 0;
                     editH = 0;
                 }
                 else
                 {
-                    editHwind = pan2.Handle;
+                    editHwnd = pan2.Handle;
                     editW = pan2.Width;
                     editH = pan2.Height;
                 }
-                int fid = FuncDLL.VideoPlayer(_pMediaItemsArray, pan1.Handle, pan1.Width, pan1.Height, _mediaItemsArrayNum, editHwind, editW, editH);
+                int fid = FuncDLL.VideoPlayer(_pMediaItemsArray, pan1.Handle, pan1.Width, pan1.Height, _mediaItemsArrayNum, editHwnd, editW, editH);
                 if (fid == 0)
                 {
                     this.PlayProgress.DragValueChanged -= new PlayProgressBar.DragValueChangedHandler(VideoTrack_TBar_DragValueChanged);
@@ -206,7 +206,7 @@ namespace VideoConVerterApp
 
                     PlayState = PlayerState.IsPlaying;
                     result = true;
-                    FuncDLL.SetMessageHwind(pan1.TopLevelControl.Handle);
+                    FuncDLL.SetMessageHwnd(pan1.TopLevelControl.Handle);
                 }
             }
             catch (Exception ex)
@@ -338,7 +338,7 @@ namespace VideoConVerterApp
             }
         }
 
-        public MediaItem GetPlayStule()
+        public MediaItem GetPlayStyle()
         {
             MediaItem mediaItem = (MediaItem)Marshal.PtrToStructure(_pMediaItemsArray, typeof(MediaItem));
 

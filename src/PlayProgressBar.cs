@@ -54,11 +54,11 @@ namespace VideoConVerterApp
         /// <summary>
         /// 拖动时 Value 随鼠标改变；否则松开鼠标时才改变
         /// </summary>
-        public bool AlwayChangeValue { get; set; }
+        public bool AlwaysChangeValue { get; set; }
         /// <summary>
         /// 总是显示滑块；否则只在鼠标在上面时显示
         /// </summary>
-        public bool AlwayShowProgressBtn { get; set; }
+        public bool AlwaysShowProgressBtn { get; set; }
 
         public int MaxValue
         {
@@ -121,7 +121,7 @@ namespace VideoConVerterApp
         private void MoveTo(int x)
         {
             dragValue = Math.Max(0, Math.Min(maxValue, (int)((long)maxValue * (x - ElementOffset_X) / ProgressWidth)));
-            if (AlwayChangeValue) Value = dragValue;
+            if (AlwaysChangeValue) Value = dragValue;
             UpdateBtn();
         }
 
@@ -150,7 +150,7 @@ namespace VideoConVerterApp
                 using (SolidBrush b = new SolidBrush(ForeColor))
                     g.FillRectangle(b, ElementOffset_X, (Height - ProgressHeight) / 2, x - ElementOffset_X, ProgressHeight);
             }
-            if (!AlwayShowProgressBtn && !isEnter && !isDown) return;
+            if (!AlwaysShowProgressBtn && !isEnter && !isDown) return;
             if (ValueBtnImage != null)
                 g.DrawImage(ValueBtnImage, x - ValueBtnImage.Width / 2, (Height - ValueBtnImage.Height) / 2, ValueBtnImage.Width, ValueBtnImage.Height);
             else

@@ -135,7 +135,7 @@ namespace VideoConVerterApp
                             break;
                         case "r":
                             cbx = FrameRate_SuiCom;
-                            SelectedValue = this.pli.ItemConfigInfo.FrameRateSected;
+                            SelectedValue = this.pli.ItemConfigInfo.FrameRateSelected;
                             break;
                         case "vcodec":
                                 this.VideoEncoder_SuiCom.ValueMember = "StrValue";
@@ -292,7 +292,7 @@ namespace VideoConVerterApp
                 }
 
                 string frameRate = FrameRate_SuiCom.SelectedValue.ToString();
-                this.pli.ItemConfigInfo.FrameRateSected = frameRate.Trim();
+                this.pli.ItemConfigInfo.FrameRateSelected = frameRate.Trim();
                 if (frameRate.Trim() == "29.97")
                 {
                     oldCo.frame_den = 30000;

@@ -9,7 +9,7 @@ namespace VideoConVerterApp
     public partial class ShowMessage : Form
     {
         private bool _showYes;
-        private bool _showCanel;
+        private bool _showCancel;
         private bool _showOK;
         private bool _showNO;
         public bool ShowYes
@@ -20,12 +20,12 @@ namespace VideoConVerterApp
                 _showYes = value;
             }
         }
-        public bool ShowCanel 
+        public bool ShowCancel 
         {
-            get { return _showCanel; }
+            get { return _showCancel; }
             set
             {
-                _showCanel = value;
+                _showCancel = value;
             }
         }
 
@@ -54,13 +54,13 @@ namespace VideoConVerterApp
                 {
                     case MessageBoxButtons.OK:
                         ShowOK = true;
-                        ShowCanel = false;
+                        ShowCancel = false;
                         ShowNO = false;
                         ShowYes = false;
                         break;
                     case MessageBoxButtons.OKCancel:
                         ShowOK = true;
-                        ShowCanel = true;
+                        ShowCancel = true;
                         ShowNO = false;
                         ShowYes = false;
                         break;
@@ -68,7 +68,7 @@ namespace VideoConVerterApp
                         ShowYes = true;
                         ShowNO = true;
                         ShowOK = false;
-                        ShowCanel = false;
+                        ShowCancel = false;
                         break;
                 }
             }
@@ -135,7 +135,7 @@ namespace VideoConVerterApp
             InitializeComponent();
             this.MainImage.BackColor = Color.Transparent;
             this.Opacity = 0;
-            this.CancelBtn.DataBindings.Add("Visible", this, "ShowCanel", false, DataSourceUpdateMode.Never);
+            this.CancelBtn.DataBindings.Add("Visible", this, "ShowCancel", false, DataSourceUpdateMode.Never);
             this.NoBtn.DataBindings.Add("Visible", this, "ShowNO", false, DataSourceUpdateMode.Never);
             this.OkBtn.DataBindings.Add("Visible", this, "ShowOK", false, DataSourceUpdateMode.Never);
             this.YesBtn.DataBindings.Add("Visible", this, "ShowYes", false, DataSourceUpdateMode.Never);
@@ -234,16 +234,16 @@ namespace VideoConVerterApp
             base.DefWndProc(ref m);
         }
 
-        bool InitFrist = true;
+        bool InitFirst = true;
         private void StartTimer_Tick(object sender, EventArgs e)
         {
             this.Opacity += 0.5;
             if (this.Opacity == 1)
             {
                 (sender as Timer).Enabled = false;
-                if (InitFrist)
+                if (InitFirst)
                 {
-                    InitFrist = false;
+                    InitFirst = false;
                 }
             }
         }

@@ -886,8 +886,8 @@ namespace VideoConVerterApp
             // 
             // play_Bar
             // 
-            this.play_Bar.AlwayChangeValue = false;
-            this.play_Bar.AlwayShowProgressBtn = false;
+            this.play_Bar.AlwaysChangeValue = false;
+            this.play_Bar.AlwaysShowProgressBtn = false;
             this.play_Bar.BackColor = System.Drawing.Color.FromArgb(232, 232, 232);
             this.play_Bar.CanChangeProgressByMouse = true;
             this.play_Bar.ElementOffset_X = 7;

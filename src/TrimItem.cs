@@ -145,7 +145,7 @@ namespace VideoConVerterApp
             get { return _startTime; }
             set {
                 _startTime = value;
-                ChangTimeShow();
+                ChangeTimeShow();
             }
         }
 
@@ -161,7 +161,7 @@ namespace VideoConVerterApp
             set
             {
                 _endTime = value;
-                ChangTimeShow();
+                ChangeTimeShow();
             }
         }
 
@@ -236,7 +236,7 @@ namespace VideoConVerterApp
 
         }
 
-        private void ChangTimeShow()
+        private void ChangeTimeShow()
         {
             this.ShowStartTimeLab.Text = VideoPlay.FormatTime(this.StartTime);
             this.ShowEndTimeLab.Text = VideoPlay.FormatTime(this.EndTime);

@@ -17,7 +17,7 @@ namespace VideoConVerterApp.Convercer
         public static event EventHandler ConvertStateChanged;
 
         private static MainForm _mainForm = null;        //当前主窗口
-        private static int _covertCount = 0;             //当前转换线程数
+        private static int _convertCount = 0;             //当前转换线程数
         private static bool _converting = false;         //是否正在转换
         private static bool _isMergeFiles = false;       //是否合并文件
         private static bool _isApplyToAll = false;       //是否应用到所有
@@ -51,8 +51,8 @@ namespace VideoConVerterApp.Convercer
             }
             set
             {
-                _covertCount += value ? 1 : -1;
-                bool bConverting = (_covertCount > 0);
+                _convertCount += value ? 1 : -1;
+                bool bConverting = (_convertCount > 0);
                 if (bConverting != _converting)
                 {
                     _converting = bConverting;

@@ -13,7 +13,7 @@ namespace VideoConVerterApp.CustContrls
 		private System.Drawing.Bitmap _columnsHeaderBackImage;
 		private Color _selectedBackColor = Color.Blue;
 		private Bitmap _selectedBackImage;
-		private bool _allowChangColumnWidth = false;
+		private bool _allowChangeColumnWidth = false;
 		private System.ComponentModel.IContainer components = null;
 
 		public CustomListView() {
@@ -47,9 +47,9 @@ namespace VideoConVerterApp.CustContrls
 			set { _selectedBackImage = value; }
 		}
 
-		public bool AllowChangColumnWidth {
-			get { return _allowChangColumnWidth; }
-			set { _allowChangColumnWidth = value; }
+		public bool AllowChangeColumnWidth {
+			get { return _allowChangeColumnWidth; }
+			set { _allowChangeColumnWidth = value; }
 		}
 		#endregion
 
@@ -102,7 +102,7 @@ namespace VideoConVerterApp.CustContrls
 
 		protected override void OnColumnWidthChanging(ColumnWidthChangingEventArgs e) {
 			int width = e.NewWidth;
-			if (AllowChangColumnWidth) {
+			if (AllowChangeColumnWidth) {
 				if (e.NewWidth < 45) {
 					Random rand = new Random();
 					width = rand.Next(45, 50);

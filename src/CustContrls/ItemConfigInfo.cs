@@ -39,7 +39,7 @@ namespace VideoConVerterApp.CustContrls
             }
         }
 
-        public string FrameRateSected { get; set; }
+        public string FrameRateSelected { get; set; }
 
         /// <summary>
         /// 视频编码在列表中的序号，-1为无

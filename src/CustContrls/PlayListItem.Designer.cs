@@ -371,8 +371,8 @@ namespace VideoConVerterApp.CustContrls
             // 
             // ConvertProgressBar
             // 
-            this.ConvertProgressBar.AlwayChangeValue = false;
-            this.ConvertProgressBar.AlwayShowProgressBtn = false;
+            this.ConvertProgressBar.AlwaysChangeValue = false;
+            this.ConvertProgressBar.AlwaysShowProgressBtn = false;
             this.ConvertProgressBar.BackColor = System.Drawing.Color.Transparent;
             this.ConvertProgressBar.CanChangeProgressByMouse = false;
             this.ConvertProgressBar.ElementOffset_X = 7;

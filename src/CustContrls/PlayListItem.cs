@@ -199,7 +199,7 @@ namespace VideoConVerterApp.CustContrls
                 if (IsNumber(rateItem.defaultValue) == true)
                 {
                     string strRate = rateItem.ListItems[Convert.ToInt32(rateItem.defaultValue)].StrValue;
-                    ItemConfigInfo.FrameRateSected = strRate.Trim();
+                    ItemConfigInfo.FrameRateSelected = strRate.Trim();
                     if (strRate.Trim().Contains("29.97"))
                     {
                         convertOption.frame_den = 30000;
@@ -225,7 +225,7 @@ namespace VideoConVerterApp.CustContrls
                     {
                         convertOption.frame_den = 60000;
                         convertOption.frame_num = 1001;
-                        ItemConfigInfo.FrameRateSected = "29.97";
+                        ItemConfigInfo.FrameRateSelected = "29.97";
                     }
                     else
                     {

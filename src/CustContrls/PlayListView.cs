@@ -247,10 +247,10 @@ namespace VideoConVerterApp.CustContrls
             }
         }
 
-        private void ChangeWidth(List<Control> contrls)
+        private void ChangeWidth(List<Control> controls)
         {
             int width = this._itemsHeight >= this.Height ? _itemsWidth_scrollVisible : _itemsWidth_scrollHide;
-            foreach (Control item in contrls)
+            foreach (Control item in controls)
             {
                 if (item.Visible && item.Width != width)
                 {
@@ -267,14 +267,14 @@ namespace VideoConVerterApp.CustContrls
 
         private void SetItemAudioStreams(PlayListItem listItem)
         {
-            Dictionary<int, string> steams = new Dictionary<int, string>();
+            Dictionary<int, string> streams = new Dictionary<int, string>();
             AudioStreamInfo[] audioStreams =
                 listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamInfo;
             for (int index = 0; index < listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamCnt; index++)
             {
-                steams.Add(index, listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamInfo[index].m_audioStreamName);
+                streams.Add(index, listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamInfo[index].m_audioStreamName);
             }
-            listItem.SetAudioStreamArr(steams, listItem.ItemConfigInfo.MediaItemInfo.Info.m_defaultAudioStream);
+            listItem.SetAudioStreamArr(streams, listItem.ItemConfigInfo.MediaItemInfo.Info.m_defaultAudioStream);
         }
 
         public void AddItem(int TypeId, string fileName, IntPtr PFileInfo, string thumbnailImagePath)

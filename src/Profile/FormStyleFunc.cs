@@ -25,7 +25,7 @@ namespace VideoConVerterApp
 
                 SetAppearanceFrm( frm );
                 //语言
-                ChangLang(frm);
+                ChangeLang(frm);
                 if (!ElementObject.StartSetSkin(frm))
                 {
                     MessageBox.Show("Configuration file might be missing, please re-download the lateset installer file.", "Information");//提示
@@ -68,7 +68,7 @@ namespace VideoConVerterApp
             }
             if (isRang)
             {
-                CarentRgn(frm);
+                CurrentRgn(frm);
             }
         }
 
@@ -87,7 +87,7 @@ namespace VideoConVerterApp
         /// 设置窗体切边，默认圆角
         /// </summary>
         /// <param name="sender">被切的窗体</param>
-        public static void CarentRgn(Form sender)
+        public static void CurrentRgn(Form sender)
         {
             List<Point> p = new List<Point>();
             int x = sender.Width; int y = sender.Height;
@@ -154,7 +154,7 @@ namespace VideoConVerterApp
         /// </summary>
         /// <param name="SelFrm"></param>
         /// <param name="LanguageNameStr"></param>
-        private static void ChangLang(Form SelFrm, string LanguageNameStr = "")
+        private static void ChangeLang(Form SelFrm, string LanguageNameStr = "")
         {
             if (string.IsNullOrEmpty(LanguageNameStr))
             {
@@ -167,7 +167,7 @@ namespace VideoConVerterApp
             {
                 if (SelFrm.Controls[i] is Panel)
                 {
-                    ChangControl(SelFrm, SelFrm.Controls[i], LangStrList);
+                    ChangeControl(SelFrm, SelFrm.Controls[i], LangStrList);
                 }
                 else
                 {
@@ -175,13 +175,13 @@ namespace VideoConVerterApp
                 }
             }
         }
-        private static void ChangControl(Form SelFrm, Control control, StringList langList)
+        private static void ChangeControl(Form SelFrm, Control control, StringList langList)
         {
             for (int i = 0; i < control.Controls.Count; i++)
             {
                 if (control.Controls[i] is Panel)
                 {
-                    ChangControl(SelFrm, control.Controls[i], langList);
+                    ChangeControl(SelFrm, control.Controls[i], langList);
                 }
                 else
                 {

@@ -69,7 +69,7 @@ namespace VideoConVerterApp.Tests
             TestApp.Drop(clip);
             string text = null;
             TestApp.Answer(f => f is PropertForm && (text = TestApp.Field<TextBox>(f, "InfoText").Text) != null && TestApp.Click(f, "OkBtn"));
-            TestApp.Run(() => Menu("prepertiesToolStripMenuItem_Click"));
+            TestApp.Run(() => Menu("propertiesToolStripMenuItem_Click"));
             Assert.Equal(new[] { "File: " + clip, "Duration: 00:00:02", "Video size: 320x240", "Frame rate: 29.97 fps",
                 "Audio stream 1: aac und, 44100 Hz, 1 channels", "Audio stream 2: aac und, 22050 Hz, 2 channels", "" },
                 text.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
