@@ -488,8 +488,8 @@ namespace VideoConVerterApp
         {
             if (e.Button == MouseButtons.Left)//标题栏拖动
             {
-                UConut.ReleaseCapture();
-                UConut.SendMessage(Handle, 0x0112, 0xF010 | 0x0002, 0);
+                WinApi.ReleaseCapture();
+                WinApi.SendMessage(Handle, WinApi.WM_SYSCOMMAND, WinApi.SC_MOVE | WinApi.HTCAPTION, 0);
             }
         }
 

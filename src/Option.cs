@@ -528,8 +528,8 @@ namespace VideoConVerterApp
         {
             if (e.Button == MouseButtons.Left)
             {
-                UConut.ReleaseCapture();
-                UConut.SendMessage(this.Handle, 0x112, 0xf012, 0);
+                WinApi.ReleaseCapture();
+                WinApi.SendMessage(this.Handle, WinApi.WM_SYSCOMMAND, WinApi.SC_MOVE | WinApi.HTCAPTION, 0);
             }
         }
     }

@@ -81,7 +81,7 @@ namespace VideoConVerterApp
 		{
 			switch(m.Msg)
 			{
-				case 0x0005:           //WM_SIZE消息；wParam为0表示SIZE_RESTORED
+				case WinApi.WM_SIZE:           //WM_SIZE消息；wParam为0表示SIZE_RESTORED
 
 					IntPtr WM= m.WParam;
 					int x = WM.ToInt32();
@@ -152,8 +152,8 @@ namespace VideoConVerterApp
 		{
 			if (e.Button == MouseButtons.Left)
 			{
-				UConut.ReleaseCapture();
-				UConut.SendMessage(this.Handle, 0x112, 0xF012, 0);//让窗口跟随鼠标移动
+				WinApi.ReleaseCapture();
+				WinApi.SendMessage(this.Handle, WinApi.WM_SYSCOMMAND, WinApi.SC_MOVE | WinApi.HTCAPTION, 0);//让窗口跟随鼠标移动
 			}
 		}
 

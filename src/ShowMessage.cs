@@ -221,7 +221,7 @@ namespace VideoConVerterApp
         {
             switch (m.Msg)
             {
-                case 0x0005: 
+                case WinApi.WM_SIZE: 
                     IntPtr wparam = m.WParam;
                     Int32 wint = wparam.ToInt32();
                     if (wint == 0)

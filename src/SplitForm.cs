@@ -93,8 +93,8 @@ namespace VideoConVerterApp
         {
             if (e.Button == MouseButtons.Left)
             {
-                UConut.ReleaseCapture();
-                UConut.SendMessage(Handle, 0x0112, 0xF012, 0);
+                WinApi.ReleaseCapture();
+                WinApi.SendMessage(Handle, WinApi.WM_SYSCOMMAND, WinApi.SC_MOVE | WinApi.HTCAPTION, 0);
             }
         }
 

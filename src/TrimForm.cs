@@ -86,8 +86,8 @@ namespace VideoConVerterApp
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                UConut.ReleaseCapture();
-                UConut.SendMessage(this.Handle, 0x112, 0xF012, 0);
+                WinApi.ReleaseCapture();
+                WinApi.SendMessage(this.Handle, WinApi.WM_SYSCOMMAND, WinApi.SC_MOVE | WinApi.HTCAPTION, 0);
             }
         }
 

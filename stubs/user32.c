@@ -1,5 +1,5 @@
 /* Stands in for the Windows API calls of user32.dll (and ShellExecute of shell32.dll) that
-   FuncDLL and UConut declare. Under Mono a control's Handle is its X11 window: SendMessage
+   FuncDLL and WinApi declare. Under Mono a control's Handle is its X11 window: SendMessage
    posts the message there as the ClientMessage "_SWF_PostMessageAtom" that Mono's X11 driver
    turns into a posted message {hwnd, msg, wParam, lParam}. Callable from any thread. */
 #include <X11/Xlib.h>

@@ -252,13 +252,13 @@ namespace VideoConVerterApp.Convercer
 
                             if (retIdentity == 0)//开始转换
                             {
-                                FuncDLL.SendMessage(ptt.Handle, 2026, (int)ConvertStates.CONVERTING, IntPtr.Zero);
+                                FuncDLL.SendMessage(ptt.Handle, PlayListItem.MSG_CONVERTER_CHANGE, (int)ConvertStates.CONVERTING, IntPtr.Zero);
                                 ptt.StopBtn.Enabled = true;
                                 return;
                             }
                             else//自动转换器没有开启
                             {
-                                FuncDLL.SendMessage(ptt.Handle, 2026, (int)ConvertStates.FAILED, IntPtr.Zero);
+                                FuncDLL.SendMessage(ptt.Handle, PlayListItem.MSG_CONVERTER_CHANGE, (int)ConvertStates.FAILED, IntPtr.Zero);
                                 ptt.StopBtn.Enabled = true;
                             }
                         }

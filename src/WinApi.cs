@@ -2,7 +2,7 @@ using System;
 
 namespace VideoConVerterApp
 {
-    static class UConut
+    static class WinApi
     {
         public const int WM_SYSCOMMAND = 0x0112;
         public const int WM_SIZE = 0x0005;
