@@ -890,7 +890,7 @@ namespace VideoConVerterApp
         /// <param name="e"></param>
         private void AdjustmentForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            VideoPlay.Display();
+            VideoPlay.DisposePlayer();
         }
 
         /// <summary>
@@ -947,7 +947,7 @@ namespace VideoConVerterApp
         {
             this.Text = ReleaseInfo.CompanyName + " " + ReleaseInfo.ProductName;
 
-            VideoPlay.Display();
+            VideoPlay.DisposePlayer();
             VideoPlay.VideoPlayer.PlayProgress = VideoTrack_TBar;
             VideoPlay.VideoPlayer.PlayStateChanged += new EventHandler(VideoPlayer_PlayStateChanged);
             VideoPlay.VideoPlayer.PlayProgress.ValueChanged += new EventHandler(this.PlayProgress_ValueChanged);

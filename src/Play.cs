@@ -23,11 +23,9 @@ namespace VideoConVerterApp
         {
             get
             {
-                string path = "";
-                path = string.IsNullOrEmpty(SysSetInfo.SysUserSetInfo.Options.SnapShotDir)
+                return string.IsNullOrEmpty(SysSetInfo.SysUserSetInfo.Options.SnapShotDir)
                     ? SysSetInfo.SysUserSetInfo.SetInfoFileDir + "PicFiles"
                     : SysSetInfo.SysUserSetInfo.Options.SnapShotDir;
-                return path;
             }
         }
 
@@ -63,12 +61,9 @@ namespace VideoConVerterApp
             PlayProgress.MaxValue = GetDuration();
             VideoPlayer.GetDuration();
             PlayProgress.Value = videoCurrtime;
-
-            var value = PlayProgress.Value;
-            var maxValue = PlayProgress.MaxValue;
         }
 
-        private void VideoTrack_TBar_DragValueChanged(object sender, PlayProgressBar.ProgressDragValueChangedEventArgs e)
+        private void PlayProgress_DragValueChanged(object sender, PlayProgressBar.ProgressDragValueChangedEventArgs e)
         {
             PlayProgress.Enabled = false;
             try
@@ -201,8 +196,8 @@ namespace VideoConVerterApp
                 int fid = FuncDLL.VideoPlayer(_pMediaItemsArray, pan1.Handle, pan1.Width, pan1.Height, _mediaItemsArrayNum, editHwnd, editW, editH);
                 if (fid == 0)
                 {
-                    this.PlayProgress.DragValueChanged -= new PlayProgressBar.DragValueChangedHandler(VideoTrack_TBar_DragValueChanged);
-                    this.PlayProgress.DragValueChanged += new PlayProgressBar.DragValueChangedHandler(VideoTrack_TBar_DragValueChanged);
+                    this.PlayProgress.DragValueChanged -= new PlayProgressBar.DragValueChangedHandler(PlayProgress_DragValueChanged);
+                    this.PlayProgress.DragValueChanged += new PlayProgressBar.DragValueChangedHandler(PlayProgress_DragValueChanged);
 
                     PlayState = PlayerState.IsPlaying;
                     result = true;
@@ -315,7 +310,7 @@ namespace VideoConVerterApp
 
             if (PlayState == PlayerState.IsPlaying)
             {
-                if (FuncDLL.SetCurrentTime((long)start_time * 1000000L) == 0)
+                if (FuncDLL.SetCurrentTime(start_time * 1000000L) == 0)
                 {
                     result = true;
                 }
@@ -340,9 +335,7 @@ namespace VideoConVerterApp
 
         public MediaItem GetPlayStyle()
         {
-            MediaItem mediaItem = (MediaItem)Marshal.PtrToStructure(_pMediaItemsArray, typeof(MediaItem));
-
-            return mediaItem;
+            return (MediaItem)Marshal.PtrToStructure(_pMediaItemsArray, typeof(MediaItem));
         }
         #endregion
 
@@ -434,7 +427,7 @@ namespace VideoConVerterApp
             int currTime = 0;
             if (PlayState != PlayerState.Default)
             {
-                currTime = Convert.ToInt32((long)FuncDLL.GetCurrentTime() / 1000000);
+                currTime = Convert.ToInt32(FuncDLL.GetCurrentTime() / 1000000);
             }
             return currTime;
         }
@@ -445,12 +438,12 @@ namespace VideoConVerterApp
         /// <returns></returns>
         public int GetDuration()
         {
-            int currTime = 0;
+            int duration = 0;
             if (PlayState != PlayerState.Default)
             {
-                currTime = Convert.ToInt32((long)FuncDLL.GetDuration() / 1000000);
+                duration = Convert.ToInt32(FuncDLL.GetDuration() / 1000000);
             }
-            return currTime;
+            return duration;
         }
 
         #endregion
@@ -472,7 +465,7 @@ namespace VideoConVerterApp
             }
         }
 
-        public static void Display()
+        public static void DisposePlayer()
         {
             if (_videoPlayer != null)
             {
@@ -514,8 +507,8 @@ namespace VideoConVerterApp
             if (!string.IsNullOrEmpty(fileName))
             {
                 string audioExtensions = ".aac;.ac3;.aiff;.amr;.ape;.flac;.mp3;.mp2;.wav;.mka;.ra;.ogg;.wma;.m4a;.asf";
-                String ex = Path.GetExtension(fileName);
-                return ex.Length > 2 && !audioExtensions.Contains(ex.ToLower());
+                String extension = Path.GetExtension(fileName);
+                return extension.Length > 2 && !audioExtensions.Contains(extension.ToLower());
             }
             else
             {

@@ -79,7 +79,7 @@ namespace VideoConVerterApp
 
         private void TrimForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            VideoPlay.Display();
+            VideoPlay.DisposePlayer();
         }
 
         private void MainImage_MouseDown(object sender, MouseEventArgs e)
@@ -541,7 +541,7 @@ namespace VideoConVerterApp
         private void TrimForm_Load(object sender, EventArgs e)
         {
             this.Text = ReleaseInfo.CompanyName + " " + ReleaseInfo.ProductName;
-            VideoPlay.Display();
+            VideoPlay.DisposePlayer();
             VideoPlay.VideoPlayer.PlayProgress = play_Bar;
             VideoPlay.VideoPlayer.PlayStateChanged += new EventHandler(VideoPlayer_PlayStateChanged);
             for (int i = 0; i < this._items.Count; i++)
