@@ -36,7 +36,7 @@ namespace VideoConVerterApp
             switch (m.Msg)
             {
                 case WM_SIZE:
-                    if (m.WParam == (IntPtr)0)
+                    if (m.WParam == IntPtr.Zero)
                     {
                         this.Opacity = 0;
                         this.StartTimer.Enabled = true;
@@ -553,11 +553,11 @@ namespace VideoConVerterApp
                 foreach (var fileName in files)
                 {
                     {
-                        string tempfolder = ProjectInfoManger.SysSetInfo.SysUserSetInfo.TempFileDir + DateTime.Now.ToString("yyyyMMddhhmmssffff") + ".bmp";
+                        string thumbnailPath = ProjectInfoManger.SysSetInfo.SysUserSetInfo.TempFileDir + DateTime.Now.ToString("yyyyMMddhhmmssffff") + ".bmp";
                         IntPtr pMediaInfo = IntPtr.Zero;
                         string NewFileName = TrimString(fileName, System.Text.Encoding.Unicode.GetByteCount(fileName));
                         IntPtr pNativeString = Marshal.StringToHGlobalUni(NewFileName);
-                        IntPtr pMediaInfoThumbnailTemp = Marshal.StringToHGlobalUni(tempfolder);
+                        IntPtr pMediaInfoThumbnailTemp = Marshal.StringToHGlobalUni(thumbnailPath);
                         int hr = -1;
                         if (!VideoPlay.IsVideo(NewFileName))
                         {
@@ -576,13 +576,13 @@ namespace VideoConVerterApp
                                 this.Invoke(new Action(delegate
                                 {
                                     TutorialImg.Visible = false;
-                                    playListView.AddItem(ProjectInfoManger.SysSetInfo.SysUserSetInfo.VideTypeId, NewFileName, pMediaInfo, tempfolder);
+                                    playListView.AddItem(ProjectInfoManger.SysSetInfo.SysUserSetInfo.VideTypeId, NewFileName, pMediaInfo, thumbnailPath);
                                 }));
                             }
                             else
                             {
                                 TutorialImg.Visible = false;
-                                playListView.AddItem(ProjectInfoManger.SysSetInfo.SysUserSetInfo.VideTypeId, NewFileName, pMediaInfo, tempfolder);
+                                playListView.AddItem(ProjectInfoManger.SysSetInfo.SysUserSetInfo.VideTypeId, NewFileName, pMediaInfo, thumbnailPath);
                             }
 
                           
@@ -673,25 +673,19 @@ namespace VideoConVerterApp
         }
         private bool IsContains(string[] fileNames)
         {
-            bool flag = false;
             foreach (var item in fileNames)
             {
-                flag = IsContains(item);
-                if (flag)
+                if (IsContains(item))
                 {
-                    break;
+                    return true;
                 }
             }
-            return flag;
+            return false;
         }
         private bool IsContains(string item)
         {
-            bool b = false;
-
             string extName = Path.GetExtension(item);
-            b = (extName.Length > 2 &&  OpenVideoDialog.Filter.Contains(extName.ToLower()));
-
-            return b;
+            return extName.Length > 2 &&  OpenVideoDialog.Filter.Contains(extName.ToLower());
         }
         //删除
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
@@ -857,10 +851,10 @@ namespace VideoConVerterApp
                         {
                             CaptureBtn.Enabled = true;
                         }
-                        string test=PlayingFileNameLab.Text = playListView.SelectedItem.VideoOutName;
+                        string shownName=PlayingFileNameLab.Text = playListView.SelectedItem.VideoOutName;
                         while (PlayingFileNameLab.Width > MainPlayPanel.Width)
                         { 
-                            PlayingFileNameLab.Text=(test=test.Substring(0,test.Length-2))+"...";
+                            PlayingFileNameLab.Text=(shownName=shownName.Substring(0,shownName.Length-2))+"...";
                         }
                         break;
                     }
@@ -1502,19 +1496,19 @@ namespace VideoConVerterApp
                 UpdateBounds(x, y, width, height);
                 return;
             }
-            int num = 20;
+            int flags = 20;
             if (Location.X == x)
             {
                 if (Location.Y == y)
                 {
-                    num |= 2;
+                    flags |= 2;
                 }
             }
             if ((Width == width) && (Height == height))
             {
-                num |= 1;
+                flags |= 1;
             }
-            FuncDLL.SetWindowPos(new HandleRef(this, Handle), new HandleRef(null, IntPtr.Zero), x, y, width, height, num);
+            FuncDLL.SetWindowPos(new HandleRef(this, Handle), new HandleRef(null, IntPtr.Zero), x, y, width, height, flags);
         }
 
         public static string TrimString(string src, int length)
