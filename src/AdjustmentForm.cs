@@ -1381,8 +1381,7 @@ namespace VideoConVerterApp
             switch (m.Msg)
             {
                 case WM_SIZE:
-                    int iChangeSortKind = m.WParam.ToInt32();
-                    if (iChangeSortKind == 0)//没有被放大或缩小的时候
+                    if (m.WParam.ToInt32() == 0)//没有被放大或缩小的时候
                     {
                         Opacity = 0.0;
                         this.StartTimer.Enabled = true;

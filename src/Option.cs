@@ -488,8 +488,7 @@ namespace VideoConVerterApp
             }
 
             this.Skin_Com.SelectedIndex = this.Skin_Com.Items.IndexOf(SysSetInfo.SysUserSetInfo.Options.SkinStr);
-            int num2 = Array.IndexOf(SysSetInfo.SysUserSetInfo.LangArr, SysSetInfo.SysUserSetInfo.Options.LangStr);
-            this.Lang_Com.SelectedIndex = num2;
+            this.Lang_Com.SelectedIndex = Array.IndexOf(SysSetInfo.SysUserSetInfo.LangArr, SysSetInfo.SysUserSetInfo.Options.LangStr);
             this.PicPathTextBox.Text = SysSetInfo.SysUserSetInfo.Options.SnapShotDir;
             this.Format_Com.SelectedIndex = this.Format_Com.Items.IndexOf(SysSetInfo.SysUserSetInfo.Options.PicFormat.ToLower());
 

@@ -229,7 +229,7 @@ namespace VideoConVerterApp
                         result = true;
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
             }
@@ -254,7 +254,7 @@ namespace VideoConVerterApp
                         result = true;
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
             }
@@ -280,7 +280,7 @@ namespace VideoConVerterApp
                         result = true;
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
             }

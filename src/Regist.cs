@@ -83,9 +83,7 @@ namespace VideoConVerterApp
 			{
 				case WinApi.WM_SIZE:           //WM_SIZE消息；wParam为0表示SIZE_RESTORED
 
-					IntPtr WM= m.WParam;
-					int x = WM.ToInt32();
-					if(x== 0x00000000)//如果是还原状态，则先隐藏，定时后再显示
+					if(m.WParam.ToInt32()== 0)//如果是还原状态，则先隐藏，定时后再显示
 					{
 						this.Opacity=0;
 						this.StartTimer.Enabled= true;

@@ -222,9 +222,7 @@ namespace VideoConVerterApp
             switch (m.Msg)
             {
                 case WinApi.WM_SIZE: 
-                    IntPtr wparam = m.WParam;
-                    Int32 wint = wparam.ToInt32();
-                    if (wint == 0)
+                    if (m.WParam.ToInt32() == 0)
                     {
                         this.Opacity = 0d;
                         this.StartTimer.Enabled = true;

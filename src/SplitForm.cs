@@ -47,9 +47,7 @@ namespace VideoConVerterApp
             switch (m.Msg)
             {
                 case WM_SIZE:
-                    IntPtr para = m.WParam;
-                    int obj = para.ToInt32();
-                    if (obj == 0)
+                    if (m.WParam.ToInt32() == 0)
                     {
                         this.Opacity = 0;
                         StartTimer.Enabled = true;

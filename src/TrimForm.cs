@@ -24,9 +24,7 @@ namespace VideoConVerterApp
             switch (m.Msg)
             {
                 case WM_SIZE:
-                    IntPtr wl = m.WParam;
-                    int n = wl.ToInt32();
-                    if (n == 0)
+                    if (m.WParam.ToInt32() == 0)
                     {
                         this.Opacity = 0;
                         StartTimer.Enabled = true;
@@ -470,7 +468,6 @@ namespace VideoConVerterApp
 
         private void AddClipBtn_Click(object sender, EventArgs e)
         {
-            int index = this.TrimItemsListView.SelectedIndex;
             int startTime = 0;
             int endTime = this.TrimItemsListView.MediaLength;
 
@@ -633,9 +630,9 @@ namespace VideoConVerterApp
         private bool IsOnlyOne(List<VideoTimespan> lst)
         {
             int i = 0;
-            foreach (VideoTimespan var in lst)
+            foreach (VideoTimespan span in lst)
             {
-                if (var.IsSave)
+                if (span.IsSave)
                 {
                     i++;
                 }

@@ -218,7 +218,6 @@ namespace VideoConVerterApp
 
             foreach (Control ctrl in con.Controls)
             {
-                Control ctrlxx = ctrl;
                 if (mouse == null)
                 {
                     mouse = (sender, e) =>
@@ -226,7 +225,7 @@ namespace VideoConVerterApp
                     FuncDLL.SendMessage(this.Handle, WM_LBUTTONDOWN, 1, IntPtr.Zero);
                 };
                 }
-                ctrlxx.MouseDown += mouse;
+                ctrl.MouseDown += mouse;
                 if (ctrl.Controls.Count > 0)
                 {
                     RegistMouseDownEvent(ctrl);

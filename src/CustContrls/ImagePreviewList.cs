@@ -138,7 +138,6 @@ namespace VideoConVerterApp.CustContrls
 
             this.SelectedChanged += new EventHandler(ImagePreviewList_SelectedChanged);
             this.DoubleBuffered = true;
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImagePreviewList));
             _btPicBorderBox = new PictureBox();
             _btPicBorderBox.Location = new Point(0, 0);
             _btPicBorderBox.SizeMode = PictureBoxSizeMode.StretchImage;

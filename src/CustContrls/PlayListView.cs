@@ -268,8 +268,6 @@ namespace VideoConVerterApp.CustContrls
         private void SetItemAudioStreams(PlayListItem listItem)
         {
             Dictionary<int, string> streams = new Dictionary<int, string>();
-            AudioStreamInfo[] audioStreams =
-                listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamInfo;
             for (int index = 0; index < listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamCnt; index++)
             {
                 streams.Add(index, listItem.ItemConfigInfo.MediaItemInfo.Info.m_AudioStreamInfo[index].m_audioStreamName);

@@ -196,7 +196,6 @@ namespace VideoConVerterApp
             if (control is RadioButton)
             {
                 string KeyStr1 = KeyStr + "Caption";
-                langList.IndexOf(KeyStr1);
                 if (langList.IndexOf(KeyStr1) >= 0)
                 {
                     RadioButton rb = (RadioButton)control;
