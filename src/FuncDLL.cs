@@ -62,7 +62,7 @@ namespace VideoConVerterApp
         [DllImport("user32.dll", ExactSpelling = true, CharSet = CharSet.Auto)]
         public static extern bool SetWindowPos(HandleRef hWnd, HandleRef hWndInsertAfter, int x, int y, int cx, int cy, int flags);
 
-        #region Hwind Listen
+        #region Hwnd Listen
         //声明一个委托
         public delegate int HookProc(int nCode, Int32 wParam, IntPtr lParam);
 

@@ -479,15 +479,15 @@ namespace VideoConVerterApp
 
         private string CreateLegitimateName()
         {
-            int outNamePrefix = 0;
+            int segmentNumber = 0;
             bool isExist;
             string currItemName = "";
             do
             {
 
-                outNamePrefix++;
+                segmentNumber++;
                 isExist = false;
-                currItemName = string.Format(this._items[ImgPreList.SelectedIndex].VideoOutName + "_segment{0:d2}", outNamePrefix);
+                currItemName = string.Format(this._items[ImgPreList.SelectedIndex].VideoOutName + "_segment{0:d2}", segmentNumber);
                 foreach (VideoTimespan item in this._trimInfo[this.ImgPreList.SelectedIndex].ItemTimespans)
                 {
                     if (item.OutName == currItemName)

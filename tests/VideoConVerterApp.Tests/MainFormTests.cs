@@ -14,7 +14,7 @@ using Xunit;
 namespace VideoConVerterApp.Tests
 {
     /// <summary>
-    /// The jobs of the main window (issue 7, jobs 1-5), done through its handlers as a user does them
+    /// The main window's jobs, done through its handlers as a user does them
     /// </summary>
     public class MainFormTests
     {
@@ -27,15 +27,10 @@ namespace VideoConVerterApp.Tests
             return TestApp.Run(() => Main.playListView.ItemsList.ToList());
         }
 
-        static T F<T>(object owner, string field)
-        {
-            return TestApp.Field<T>(owner, field);
-        }
-
         // a real mouse click on a control of owner
         static void ClickOn(object owner, string control, int x = 3, int y = 3)
         {
-            ControlsTests.Click(F<Control>(owner, control), x, y);
+            ControlsTests.Click(TestApp.Field<Control>(owner, control), x, y);
         }
 
         static string Probe(string file)
@@ -54,10 +49,10 @@ namespace VideoConVerterApp.Tests
             List<PlayListItem> items = Items();
             Assert.StartsWith("File add fail", TestApp.LastMessage);
             Assert.Equal(new[] { "clip1 00:00:03 320*240 mute/aac und", "song 00:00:02 320*240 mp3" }, TestApp.Run(() => items.Select(i =>
-                i.VideoOutName + " " + F<Label>(i, "FileTimeLab").Text + " " + F<Label>(i, "ViewSizeLab").Text + " " +
-                string.Join("/", F<ContextMenuStrip>(i, "cmsAudioStreamSelect").Items.Cast<ToolStripItem>().Select(t => t.Text))).ToList()));
-            Assert.Equal(new Size(160, 120), TestApp.Run(() => F<PictureBox>(items[0], "ThumbnailPic").Image.Size));
-            Assert.Same(Main.playListView.ListItemsThumbnailAudio, TestApp.Run(() => F<PictureBox>(items[1], "ThumbnailPic").Image));
+                i.VideoOutName + " " + TestApp.Field<Label>(i, "FileTimeLab").Text + " " + TestApp.Field<Label>(i, "ViewSizeLab").Text + " " +
+                string.Join("/", TestApp.Field<ContextMenuStrip>(i, "cmsAudioStreamSelect").Items.Cast<ToolStripItem>().Select(t => t.Text))).ToList()));
+            Assert.Equal(new Size(160, 120), TestApp.Run(() => TestApp.Field<PictureBox>(items[0], "ThumbnailPic").Image.Size));
+            Assert.Same(Main.playListView.ListItemsThumbnailAudio, TestApp.Run(() => TestApp.Field<PictureBox>(items[1], "ThumbnailPic").Image));
             Assert.False(TestApp.Run(() => Application.OpenForms.OfType<FrmProcess>().Any()));
         }
 
@@ -74,7 +69,7 @@ namespace VideoConVerterApp.Tests
             TestApp.Run(() => TestApp.Click(items[0], "MoveUpBtn"));
             Assert.Equal(items, Items());
 
-            TextBox name = F<TextBox>(items[0], "OutNameText");
+            TextBox name = TestApp.Field<TextBox>(items[0], "OutNameText");
             ClickOn(items[0], "OutNameLab");
             Assert.True(TestApp.WaitFor(() => name.Visible && name.Focused));
             TestApp.Reply("OkBtn");
@@ -87,11 +82,11 @@ namespace VideoConVerterApp.Tests
             });
             Assert.True(TestApp.WaitFor(() => !name.Visible && items[0].VideoOutName == "renamed"));
 
-            TestApp.Run(() => F<ContextMenuStrip>(items[0], "cmsAudioStreamSelect").Items[0].PerformClick());
-            Assert.Equal("1 mute", TestApp.Run(() => items[0].ItemConfigInfo.MediaItemInfo.AudioDisable + " " + F<XuImageButton>(items[0], "AudioStreamBtn").Caption));
+            TestApp.Run(() => TestApp.Field<ContextMenuStrip>(items[0], "cmsAudioStreamSelect").Items[0].PerformClick());
+            Assert.Equal("1 mute", TestApp.Run(() => items[0].ItemConfigInfo.MediaItemInfo.AudioDisable + " " + TestApp.Field<XuImageButton>(items[0], "AudioStreamBtn").Caption));
             TestApp.Run(() => TestApp.Click(items[2], "DeleteBtn"));
             Assert.Equal(new[] { items[0], items[1] }, Items());
-            TestApp.Run(() => F<ToolStripMenuItem>(Main, "deleteAllToolStripMenuItem").PerformClick());
+            TestApp.Run(() => TestApp.Field<ToolStripMenuItem>(Main, "deleteAllToolStripMenuItem").PerformClick());
             Assert.Empty(Items());
         }
 
@@ -101,14 +96,14 @@ namespace VideoConVerterApp.Tests
             List<PlayListItem> items = TestApp.Fresh(Clip, Song);
             ProfilesForm popup = ConverterManager.ConvertProFile.Profilesform;
             TestApp.Run(() => Main.playListView.SelectedItem = items[0]);
-            Image icon = TestApp.Run(() => F<XuImageButton>(items[0], "ConvertTypeBtn").MouNormal);
+            Image icon = TestApp.Run(() => TestApp.Field<XuImageButton>(items[0], "ConvertTypeBtn").MouNormal);
             ClickOn(Main, "ConverterTypeBtn");
             Assert.True(TestApp.WaitFor(() => popup.Visible && ConverterManager.ConvertProFile.control == items[0]));
             ControlsTests.Click(popup, 200, 45);
             Assert.True(TestApp.WaitFor(() => items[0].ConverterTypeId == 2));
             Assert.Equal("avi .avi AVI Video (MPEG-4/MP3)(*.avi) 2", TestApp.Run(() => items[0].ItemConfigInfo.ConvertOptionInfo.format + " " +
-                items[0].ItemConfigInfo.ConvertOptionInfo.outfile + " " + F<XuImageButton>(Main, "ConverterTypeBtn").Caption + " " + SysSetInfo.SysUserSetInfo.RecentList[0]));
-            Assert.NotSame(icon, TestApp.Run(() => F<XuImageButton>(items[0], "ConvertTypeBtn").MouNormal));
+                items[0].ItemConfigInfo.ConvertOptionInfo.outfile + " " + TestApp.Field<XuImageButton>(Main, "ConverterTypeBtn").Caption + " " + SysSetInfo.SysUserSetInfo.RecentList[0]));
+            Assert.NotSame(icon, TestApp.Run(() => TestApp.Field<XuImageButton>(items[0], "ConvertTypeBtn").MouNormal));
 
             // the item's own button; the audio menu, then its first profile (MP3)
             ClickOn(items[1], "ConvertTypeBtn");
@@ -117,7 +112,7 @@ namespace VideoConVerterApp.Tests
             ControlsTests.Click(popup, 200, 15);
             Assert.True(TestApp.WaitFor(() => items[1].ConverterTypeId == 4 && items[1].ItemConfigInfo.ConvertOptionInfo.video_disable == 1));
 
-            TestApp.Run(() => F<NewCheckButton>(Main, "applyToAllCheck").Checked = true);
+            TestApp.Run(() => TestApp.Field<NewCheckButton>(Main, "applyToAllCheck").Checked = true);
             Assert.Equal(new[] { 4, 4 }, TestApp.Run(() => items.Select(i => i.ConverterTypeId).ToList()));
 
             // Customize, from the popup: WMV (3) taken off the menus
@@ -144,8 +139,8 @@ namespace VideoConVerterApp.Tests
             TestApp.Fresh(Clip);
             SysSetInfo.SysUserSetInfo.Options.PicFormat = "png";
             string dir = SysSetInfo.SysUserSetInfo.Options.SnapShotDir;
-            PlayProgressBar bar = F<PlayProgressBar>(Main, "play_Bar");
-            Label time = F<Label>(Main, "PlayerTimeLab");
+            PlayProgressBar bar = TestApp.Field<PlayProgressBar>(Main, "play_Bar");
+            Label time = TestApp.Field<Label>(Main, "PlayerTimeLab");
             List<int> values = new List<int>();
             TestApp.Run(() => bar.ValueChanged += (s, e) => values.Add(bar.Value));
 
@@ -206,7 +201,7 @@ namespace VideoConVerterApp.Tests
             TestApp.Run(() =>
             {
                 Main.playListView.SelectedItem = items[0];
-                F<NewCheckButton>(Main, "mergeFilesCheck").Checked = true;
+                TestApp.Field<NewCheckButton>(Main, "mergeFilesCheck").Checked = true;
             });
             TestApp.LastMessage = null;
             TestApp.Convert();
@@ -234,9 +229,9 @@ namespace VideoConVerterApp.Tests
             });
 
             TestApp.Convert();
-            Label percent = F<Label>(items[1], "labProgress");
+            Label percent = TestApp.Field<Label>(items[1], "labProgress");
             Assert.True(TestApp.WaitFor(() => items[1].ConvertState == ConvertStates.CONVERTING && percent.Visible && percent.Text != "0%"));
-            Assert.Equal("FAILED True 0", TestApp.Run(() => items[0].ConvertState + " " + F<PictureBox>(items[0], "ConvertStatePic").Visible + " " + F<PlayProgressBar>(items[0], "ConvertProgressBar").Value));
+            Assert.Equal("FAILED True 0", TestApp.Run(() => items[0].ConvertState + " " + TestApp.Field<PictureBox>(items[0], "ConvertStatePic").Visible + " " + TestApp.Field<PlayProgressBar>(items[0], "ConvertProgressBar").Value));
             TestApp.Run(() => TestApp.Click(items[1], "StopBtn"));
             Assert.True(TestApp.WaitFor(() => items[2].ConvertState == ConvertStates.CONVERTING));
             TestApp.Reply("OkBtn");
