@@ -442,10 +442,11 @@ namespace VideoConVerterApp.CustContrls
             _isClear = true;
             Hide();
             SelectedItem = null;
-            ItemsList.ForEach(item => item.Dispose());
+            List<PlayListItem> removed = new List<PlayListItem>(ItemsList);
             ItemsList.Clear();
 
             Controls.Clear();
+            removed.ForEach(item => item.Dispose());
             _isClear = false;
         }
 

@@ -88,6 +88,7 @@ namespace VideoConVerterApp.Tests
             Assert.Equal(new[] { items[0], items[1] }, Items());
             TestApp.Run(() => TestApp.Field<ToolStripMenuItem>(Main, "deleteAllToolStripMenuItem").PerformClick());
             Assert.Empty(Items());
+            Assert.Equal("False True", TestApp.Run(() => TestApp.Field<XuImageButton>(Main, "StartConverterBtn").Enabled + " " + TestApp.Field<PictureBox>(Main, "TutorialImg").Visible));
         }
 
         [Fact]
